@@ -1,0 +1,12 @@
+namespace LansaNo.TelneTo.Interchange.V1.Data.Constants
+{
+    public static class MyListFileConstantsV1
+    {
+        public const string FileName = "mylist.nc";
+        public const string Encoding = "Shift_JIS";
+        /// <summary>
+        /// Number of checksum bytes in the file.
+        /// </summary>
+        public const int CheckSumLength = 2;
+    }
+}

@@ -5,7 +5,6 @@ using System.Data.SQLite;
 
 using LansaNo.TelneTo.Common.Settings;
 using System.Diagnostics;
-using LansaNo.TelneTo.Common.Utility;
 
 namespace LansaNo.TelneTo.Common.Log
 {

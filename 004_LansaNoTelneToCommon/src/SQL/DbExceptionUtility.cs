@@ -33,7 +33,7 @@ namespace LansaNo.TelneTo.Common.SQL
         {
             if (ex is SQLiteException)
             {
-                SQLiteErrorCode errorCode = ((SQLiteException)ex).ErrorCode;
+                SQLiteErrorCode errorCode = ((SQLiteException)ex).ResultCode;
                 // The SQLite code is cast straight to DbErrorCode, so a code with no named member
                 // keeps its number rather than becoming Unknown.
                 return (DbErrorCode)errorCode;

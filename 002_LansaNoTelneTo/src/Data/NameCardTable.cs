@@ -33,9 +33,7 @@ namespace LansaNo.TelneTo.Data
         public void UpdateNumber(String columnName, SortOrder sortOrder)
         {
             List<NameCardData> list = UsingList;
-            // This sorts a new list from UsingList and discards it, so in that case the numbering
-            // follows the default order of list.
-            if (columnName == null) UsingList.Sort(new DuplicateNameCardDataComparer(DataManager.Instance.DuplicateSettingsData));
+            if (columnName == null) list.Sort(new DuplicateNameCardDataComparer(DataManager.Instance.DuplicateSettingsData));
             else list.Sort(new NameCardDataComparer(columnName, sortOrder));
 
             //更新を行う

@@ -384,7 +384,7 @@ namespace LansaNo.TelneTo.Drawing
 
             // SOS Marker
             jpeg.AddRange(JpegMarker.SOS);
-            // 12 = length 2 + count 1 + 3 components x 2 bytes + 3.
+            // 12 = length 2 + count 1 + 3 components x 2 bytes + Ss, Se and Ah/Al 3.
             jpeg.AddRange(new byte[] { 0x00, 0x0c });   // length       
             jpeg.AddRange(new byte[] { 0x03 });           // number
             // The second byte packs the DC table (high nibble) and AC table (low nibble). Y uses
@@ -392,6 +392,7 @@ namespace LansaNo.TelneTo.Drawing
             jpeg.AddRange(new byte[] { 0x00, 0x00 });         // id, Hufffman number
             jpeg.AddRange(new byte[] { 0x01, 0x11 });         // id, Hufffman number
             jpeg.AddRange(new byte[] { 0x02, 0x11 });         // id, Hufffman number
+            jpeg.AddRange(new byte[] { 0x00, 0x3f, 0x00 });   // Ss, Se, Ah/Al
 
 
             // Data

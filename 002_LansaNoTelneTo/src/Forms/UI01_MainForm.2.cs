@@ -2,12 +2,8 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using LansaNo.TelneTo.Controls;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Forms.Common;
 using LansaNo.TelneTo.Forms.Controls;
-using LansaNo.TelneTo.Print;
-using LansaNo.TelneTo.Util;
 
 namespace LansaNo.TelneTo.Forms
 {

@@ -8,14 +8,10 @@ using System.Windows.Forms;
 using LansaNo.TelneTo.Common;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.DrawingEvents.StretchOut;
 using LansaNo.TelneTo.Forms.Constants;
 using LansaNo.TelneTo.Forms.Controls;
-using LansaNo.TelneTo.Forms.Forms.Setting;
-using LansaNo.TelneTo.Forms.Menu;
 using LansaNo.TelneTo.Function;
 using LansaNo.TelneTo.Properties;
-using LansaNo.TelneTo.Settings;
 
 namespace LansaNo.TelneTo.Forms
 {

@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 
 using LansaNo.TelneTo.Common;
-using LansaNo.TelneTo.Common.Util;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Process;
 using LansaNo.TelneTo.Properties;
 
 namespace LansaNo.TelneTo.Forms {

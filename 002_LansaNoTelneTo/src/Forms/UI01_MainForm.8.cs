@@ -1,13 +1,7 @@
-using LansaNo.TelneTo.Common.Attributes;
-using LansaNo.TelneTo.Common.FSX;
 using LansaNo.TelneTo.Common.Log;
-using LansaNo.TelneTo.Common.Print;
 using LansaNo.TelneTo.Common.Settings;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Devices;
-using LansaNo.TelneTo.Devices.News;
 using LansaNo.TelneTo.Forms.Controls;
-using LansaNo.TelneTo.Forms.Controls.Extensions;
 using LansaNo.TelneTo.Properties;
 using System;
 using System.Drawing;

@@ -1561,7 +1561,11 @@ namespace LansaNo.TelneTo.Forms
 			this.tabOtherRadioButton.EnabledChanged += new System.EventHandler(this.tabRadioButton_EnabledChanged);
 			
 			// 他人タブの背景イメージ
-			this.tabOtherImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("tabOtherImageList.ImageStream")));
+			this.tabOtherImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+			this.tabOtherImageList.ImageSize = new System.Drawing.Size(98, 30);
+			this.tabOtherImageList.Images.Add(global::LansaNo.TelneTo.Properties.Resources.tab_others_select);
+			this.tabOtherImageList.Images.Add(global::LansaNo.TelneTo.Properties.Resources.tab_others_unselect);
+			this.tabOtherImageList.Images.Add(global::LansaNo.TelneTo.Properties.Resources.tab_others_unselect_disable);
 			this.tabOtherImageList.TransparentColor = System.Drawing.Color.Transparent;
 			this.tabOtherImageList.Images.SetKeyName(0, "tab_others_select.png");
 			this.tabOtherImageList.Images.SetKeyName(1, "tab_others_unselect.png");
@@ -1603,7 +1607,11 @@ namespace LansaNo.TelneTo.Forms
 			this.tabMyRadioButton.EnabledChanged += new System.EventHandler(this.tabRadioButton_EnabledChanged);
 
 			// Myタブの背景イメージ
-			this.tabMyImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("tabMyImageList.ImageStream")));
+			this.tabMyImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+			this.tabMyImageList.ImageSize = new System.Drawing.Size(98, 30);
+			this.tabMyImageList.Images.Add(global::LansaNo.TelneTo.Properties.Resources.tab_my_select);
+			this.tabMyImageList.Images.Add(global::LansaNo.TelneTo.Properties.Resources.tab_my_unselect);
+			this.tabMyImageList.Images.Add(global::LansaNo.TelneTo.Properties.Resources.tab_my_unselect_disable);
 			this.tabMyImageList.TransparentColor = System.Drawing.Color.Transparent;
 			this.tabMyImageList.Images.SetKeyName(0, "tab_my_select.png");
 			this.tabMyImageList.Images.SetKeyName(1, "tab_my_unselect.png");

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using LansaNo.TelneTo.Common;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Exceptions;
 using LansaNo.TelneTo.Forms.Constants;
 using LansaNo.TelneTo.Function;
-using LansaNo.TelneTo.Function.Constants;
 using LansaNo.TelneTo.IO;
 
 namespace LansaNo.TelneTo.Forms

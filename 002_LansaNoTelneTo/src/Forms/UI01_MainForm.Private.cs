@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using LansaNo.TelneTo.Common;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Data.Database;
-using LansaNo.TelneTo.Logic;
 
 namespace LansaNo.TelneTo.Forms
 {

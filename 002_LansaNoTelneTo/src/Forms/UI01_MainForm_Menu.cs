@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using LansaNo.TelneTo.Common.Extensions;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Common.Settings;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.Constants;
-using LansaNo.TelneTo.Forms.Resources;
 using LansaNo.TelneTo.Function;
-using LansaNo.TelneTo.NCAFControl;
 
 namespace LansaNo.TelneTo.Forms
 {

@@ -2,13 +2,10 @@ using System;
 using System.Windows.Forms;
 
 using LansaNo.TelneTo.Common;
-using LansaNo.TelneTo.Common.DataObject;
 using LansaNo.TelneTo.Common.Log;
-using LansaNo.TelneTo.Common.Thread;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.IO.Common;
-using LansaNo.TelneTo.Xml;
 
 namespace LansaNo.TelneTo.Forms
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using LansaNo.TelneTo.Data.Constants;
 using LansaNo.TelneTo.IO.Common;
-using LansaNo.TelneTo.Data.Constants.Resource;
 
 namespace LansaNo.TelneTo.Forms
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LansaNo.TelneTo.Common.BaseClass.Forms;
-using LansaNo.TelneTo.Common.Custom;
 
 namespace LansaNo.TelneTo.Forms
 {

@@ -4,13 +4,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 
-using LansaNo.TelneTo.Common.Diagnostics;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.Constants;
-using LansaNo.TelneTo.Data.Constants.Resource;
 using LansaNo.TelneTo.Forms;
-using LansaNo.TelneTo.Error;
 using LansaNo.TelneTo.Function.Common;
 using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.IO.Common;

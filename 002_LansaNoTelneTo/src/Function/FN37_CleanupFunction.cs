@@ -6,7 +6,6 @@ using System.IO;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Common.SQL;
 using LansaNo.TelneTo.Common.Log;
-using LansaNo.TelneTo.Common.Text;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.SQL.DB;
 using LansaNo.TelneTo.IO;

@@ -81,7 +81,7 @@ namespace LansaNo.TelneTo.IO
         /// IO01_NameCardFileReaderクラスのインスタンスを得る
         /// </summary>
         /// <param name="fileName">ファイル名</param>
-        public IO01_NameCardFileReader(string fileName)
+        public IO01_NameCardFileReader(string fileName = null)
             : base(fileName)
         {
             // A named file means a real card file set: DB1 is the main database and DB2 to DB5 are

@@ -409,7 +409,7 @@ namespace LansaNo.TelneTo.IO
 				ExcelObjectBase UraRange;
 				ExcelObjectBase UraTop;
 				// 裏面
-				OmoteAdress = new object[] { NumToAlpha(PitrecExcelFileConstants.BackImageColumnIndex + 1) + (data.Number + 1) };
+				OmoteAdress = new object[] { NumToAlpha(PitrecExcelFileConstants.BackImageColumnIndex + 1) + (this.LineCount + 1) };
 				using (UraRange = this.excelCells.GetProperty("Range", OmoteAdress))
 				using (UraTop = UraRange.GetProperty("Top"))
 				{

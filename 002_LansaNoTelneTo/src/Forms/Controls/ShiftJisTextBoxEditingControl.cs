@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LansaNo.TelneTo.Forms.Custom;
 
 namespace LansaNo.TelneTo.Forms.Controls
 {

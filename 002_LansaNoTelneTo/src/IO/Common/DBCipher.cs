@@ -197,6 +197,12 @@ namespace LansaNo.TelneTo.IO.Common
         /// <returns>暗号化後の画像バイナリ</returns>
         internal byte[] EncryptImage(byte[] data)
         {
+            // 画像が無い(null)場合はそのまま返す
+            if (data == null)
+            {
+                return null;
+            }
+
             //iOSとの互換性が保たれるよう排他的論理和を使用
             byte[] convertedData = new byte[data.Length];
             for (int i = 0; i < data.Length; i++)

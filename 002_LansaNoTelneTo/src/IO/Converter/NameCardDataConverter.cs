@@ -3,7 +3,6 @@ namespace LansaNo.TelneTo.IO.Converter
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using LansaNo.TelneTo.Utility;
     using LansaNo.TelneTo.Data;
     using LansaNo.TelneTo.Function.Common;
     using LansaNo.TelneTo.IO;

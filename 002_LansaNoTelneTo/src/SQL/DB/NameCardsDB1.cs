@@ -1,11 +1,8 @@
 using System.Data;
 
-using SQLite;
 
 using LansaNo.TelneTo.SQL.Table;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.SQL.Table.Version2;
-using LansaNo.TelneTo.SQL.Table.Version3;
 
 namespace LansaNo.TelneTo.SQL.DB
 {

@@ -1,7 +1,5 @@
 using System.Data;
 using System.Data.Common;
-using LansaNo.TelneTo.SQL.Common;
-using LansaNo.TelneTo.SQL.Common.Constants;
 using LansaNo.TelneTo.SQL.Table;
 using LansaNo.TelneTo.Function.Common;
 using LansaNo.TelneTo.Forms;

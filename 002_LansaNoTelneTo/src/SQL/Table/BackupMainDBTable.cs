@@ -3,7 +3,6 @@ using System.Data;
 using LansaNo.TelneTo.SQL.DB;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Common.SQL;
-using LansaNo.TelneTo.Common.Utility;
 
 namespace LansaNo.TelneTo.SQL.Table
 {

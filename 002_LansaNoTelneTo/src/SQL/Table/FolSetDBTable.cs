@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using LansaNo.TelneTo.SQL.Query;
 using LansaNo.TelneTo.SQL.DB;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Common.SQL;

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using LansaNo.Common.HouseMouse;
-using LansaNo.TelneTo.Common.File;
 using LansaNo.TelneTo.SQL.DB;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Common.SQL;

@@ -2,8 +2,6 @@ using System.Data;
 using LansaNo.TelneTo.SQL.DB;
 using LansaNo.TelneTo.Common.SQL;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Constants;
-using LansaNo.TelneTo.Common.Utility;
 
 namespace LansaNo.TelneTo.SQL.Table
 {

@@ -1,4 +1,3 @@
-using LansaNo.TelneTo.Common.Configuration.Machine;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.View;

@@ -6,8 +6,6 @@ using LansaNo.TelneTo.Common;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.Constants;
-using LansaNo.TelneTo.Data.Constants.Resource;
-using LansaNo.TelneTo.Error;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.IO.Common;

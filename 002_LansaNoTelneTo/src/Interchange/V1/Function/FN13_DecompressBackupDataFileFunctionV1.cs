@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using LansaNo.TelneTo.Common.Configuration.Machine;
 using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.Comparer;
 using LansaNo.TelneTo.Function.Common;
 using LansaNo.TelneTo.Data.View;
 using LansaNo.TelneTo.Forms;
-using LansaNo.TelneTo.Interchange.V1.Function.Common;
 
 namespace LansaNo.TelneTo.Interchange.V1.Function
 {

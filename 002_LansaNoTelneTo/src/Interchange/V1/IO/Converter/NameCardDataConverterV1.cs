@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using LansaNo.TelneTo.Common;
 using LansaNo.TelneTo.Data;
-using LansaNo.TelneTo.Function.IO;
 
 namespace LansaNo.TelneTo.Interchange.V1.IO.Converter
 {

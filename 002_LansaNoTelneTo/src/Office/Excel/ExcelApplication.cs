@@ -99,10 +99,9 @@ namespace LansaNo.TelneTo.Office.Excel
         /// <returns>ExcelApplication。</returns>
         public static ExcelApplication CreateExcelApplication()
         {
-            // When Excel is not registered, the type is null and CreateInstance throws; Initialize
-            // relies on that to detect that Excel is missing.
-            Type excelType = Type.GetTypeFromProgID("Excel.Application");
-            object obj = Activator.CreateInstance(excelType);
+            // When Excel is not registered, CreateObject throws; Initialize relies on that to
+            // detect that Excel is missing.
+            object obj = Microsoft.VisualBasic.Interaction.CreateObject("Excel.Application");
 
             return new ExcelApplication("Excel.Application", obj);
         }

@@ -31,7 +31,7 @@ namespace LansaNo.TelneTo.Office.Excel
         /// <param name="value">プロパティに設定する値。</param>
         /// <param name="index">値が配列(Range)の場合の添字配列。</param>
         /// <exception cref="System.Reflection.TargetException">オブジェクトの取得に失敗した場合にスローされる。</exception>
-        public void SetProperty(string propName, object value, object[] index)
+        public void SetProperty(string propName, object value, params object[] index)
         {
             Type t = null;
             object[] param = null;
@@ -89,7 +89,7 @@ namespace LansaNo.TelneTo.Office.Excel
         /// <param name="index">値が配列(Range)の場合の添字配列。</param>
         /// <returns>ExcelObjectBase。</returns>
         /// <exception cref="System.Reflection.TargetException">オブジェクトの取得に失敗した場合にスローされる。</exception>
-        public ExcelObjectBase GetProperty(string propName, object[] index)
+        public ExcelObjectBase GetProperty(string propName, params object[] index)
         {
             object obj;
             try
@@ -118,7 +118,7 @@ namespace LansaNo.TelneTo.Office.Excel
         /// <param name="methodParam">メソッドの引数の配列。</param>
         /// <returns>ExcelObjectBase。</returns>
         /// <exception cref="System.Reflection.TargetException">オブジェクトの取得に失敗した場合にスローされる。</exception>
-        public ExcelObjectBase InvokeMethod(string methodName, object[] methodParam)
+        public ExcelObjectBase InvokeMethod(string methodName, params object[] methodParam)
         {
             object obj;
 

@@ -328,7 +328,7 @@ namespace LansaNo.TelneTo.Forms
             {
                 // Shortcuts are handled only for key-down messages, and only while this form is
                 // the active form, so dialogs opened from it receive their keys unchanged.
-                if (msg.Msg == Win32Const.WM_KEYDOWN)
+                if (msg.Msg == Data.Constants.WindowsConstants.WM_KEYDOWN)
                 {
                     if (Form.ActiveForm != this)
                     {

@@ -45,7 +45,7 @@ namespace LansaNo.TelneTo.Forms
             }
             catch (Exception ex)
             {
-                Log.Logger.Error("想定外のエラー", ex);
+                Common.Log.Logger.Error("想定外のエラー", ex);
                 UI02_MessagePopup.ShowMEXX_UnknownError(this);
             }
         }
@@ -61,7 +61,7 @@ namespace LansaNo.TelneTo.Forms
             }
             catch (Exception ex)
             {
-                Log.Logger.Error("想定外のエラー", ex);
+                Common.Log.Logger.Error("想定外のエラー", ex);
                 UI02_MessagePopup.ShowMEXX_UnknownError(this);
                 // Overrides the OK result the button has already set, so the caller does not
                 // proceed.
@@ -99,7 +99,7 @@ namespace LansaNo.TelneTo.Forms
             }
             catch (Exception ex)
             {
-                Log.Logger.Error("想定外のエラー", ex);
+                Common.Log.Logger.Error("想定外のエラー", ex);
                 UI02_MessagePopup.ShowMEXX_UnknownError(this);
                 DialogResult = DialogResult.Cancel;
             }

@@ -34,7 +34,7 @@ namespace LansaNo.TelneTo.Forms
         {
             // Only the key-down message closes the form. Closing a modal dialog without a
             // DialogResult makes it return Cancel.
-            if ((msg.Msg == (int)Win32Api.WM.KEYDOWN) && (keyData == Keys.Escape))
+            if ((msg.Msg == Data.Constants.WindowsConstants.WM_KEYDOWN) && (keyData == Keys.Escape))
             {
                 this.Close();
                 return true;

@@ -1338,7 +1338,7 @@ namespace LansaNo.TelneTo.Forms
 				using (Image image = ImageUtility.FromFile(imageFileName))
 				{
 					FN10_StoreNameCardFileFunction func = new FN10_StoreNameCardFileFunction();
-					func.Execute(this.ParentForm as UI01_MainForm, newData);
+					func.Execute(this.Owner as UI01_MainForm, newData);
 
 					using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(newData.FileName))
 					{

@@ -76,12 +76,12 @@ namespace LansaNo.TelneTo.Forms
         {
             try
             {
-                // The order of checks decides the mapping. ExpandSelection is used only when none
+                // The order of checks decides the mapping. Unknown is used only when none
                 // of the three is checked, which the disabled Next button normally prevents.
-                importFileData.BackupExpandMethod = addRadioButton.Checked ? Data.Constants.BackupExpandMethod.Add :
-                                                    overwriteRadioButton.Checked ? Data.Constants.BackupExpandMethod.Overwrite :
-                                                    addToCurrentRadioButton.Checked ? Data.Constants.BackupExpandMethod.ExpandCurrent :
-                                                    Data.Constants.BackupExpandMethod.ExpandSelection;
+                importFileData.BackupExpandMethod = addRadioButton.Checked ? Data.Constants.BackupExpandMethod.AddToFolder :
+                                                    overwriteRadioButton.Checked ? Data.Constants.BackupExpandMethod.OverwriteToFolder :
+                                                    addToCurrentRadioButton.Checked ? Data.Constants.BackupExpandMethod.AddToBox :
+                                                    Data.Constants.BackupExpandMethod.Unknown;
             }
             catch (Exception ex)
             {

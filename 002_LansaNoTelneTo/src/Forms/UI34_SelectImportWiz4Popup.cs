@@ -239,14 +239,14 @@ namespace LansaNo.TelneTo.Forms
                     nameCardList.AddRange( item.Value );
                 }
 
-                // The limit check returns DialogResult.None when the import may go ahead. Any
+                // The limit check returns FunctionResult.Success when the import may go ahead. Any
                 // other result keeps this form open.
                 var function = new FN09_CheckLimitNameCardFileFunction2();
 
                 //既存データ確認
-                if ( function.Execute( this.ParentForm as UI01_MainForm,
+                if ( function.Execute( this.Owner as UI01_MainForm,
                 
-                    this.BackupExpandMethod, backupDataList, nameCardList, myListDataList, bookmarkDataList ) != DialogResult.None ) 
+                    this.BackupExpandMethod, backupDataList, nameCardList, myListDataList, bookmarkDataList ) != FunctionResult.Success ) 
                 {
                     this.DialogResult = DialogResult.None;
                     return;

@@ -145,7 +145,7 @@ namespace LansaNo.TelneTo.Forms
 			try
 			{
 				// Only a plain key-down message for Esc is handled here.
-				if (msg.Msg == Constants.WM_KEYDOWN
+				if (msg.Msg == Data.Constants.WindowsConstants.WM_KEYDOWN
 					&& keyData == Keys.Escape)
 				{
 					this.DialogResult = DialogResult.Cancel;

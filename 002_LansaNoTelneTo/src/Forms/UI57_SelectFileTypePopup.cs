@@ -14,7 +14,7 @@ namespace LansaNo.TelneTo.Forms
 		/// <summary>
 		/// 選択されたファイル形式
 		/// </summary>
-		public Constants.FileType SelectedFileType
+		public Data.Constants.FileType SelectedFileType
 		{
 			get
 			{
@@ -22,16 +22,16 @@ namespace LansaNo.TelneTo.Forms
 				// plain CSV button needs no branch of its own and is also the result if no button
 				// is checked.
 				if (gmailRadioButton.Checked)
-					return Constants.FileType.GmailCsv;
+					return Data.Constants.FileType.GmailCsv;
 				else if (yahooRadioButton.Checked)
-					return Constants.FileType.YahooMailCsv;
+					return Data.Constants.FileType.YahooMailCsv;
 				else if (outlookRadioButton.Checked)
-					return Constants.FileType.OutlookCsv;
+					return Data.Constants.FileType.OutlookCsv;
 				else if (winAddressBookRadioButton.Checked)
-					return Constants.FileType.WinAddressBookCsvXP;
+					return Data.Constants.FileType.WinAddressBookCsvXP;
 				else if (meishiFilingOcrRadioButton.Checked)
-					return Constants.FileType.MeishiFilingOcrCsv;
-				else return Constants.FileType.Csv;
+					return Data.Constants.FileType.MeishiFilingOcrCsv;
+				else return Data.Constants.FileType.Csv;
 			}
 		}
 		#endregion

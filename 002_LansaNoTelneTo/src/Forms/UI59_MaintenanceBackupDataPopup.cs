@@ -349,9 +349,9 @@ namespace LansaNo.TelneTo.Forms
 
                 FN15_SaveBackupDataFileFunction function = new FN15_SaveBackupDataFileFunction();
 
-                // ParentForm is null when this popup is a top-level window, in which case null is
-                // passed to Execute.
-                if (function.Execute(this.ParentForm as UI01_MainForm) != PITREResponse.OK)
+                // Owner is the main form that showed this popup with ShowDialog(mainForm), and it
+                // is passed to Execute.
+                if (function.Execute(this.Owner as UI01_MainForm) != FunctionResult.Success)
                 {
                     return;
                 }
@@ -407,7 +407,7 @@ namespace LansaNo.TelneTo.Forms
 
                 // バックアップデータの展開
                 FN11_OpenBackupDataFileFunction function = new FN11_OpenBackupDataFileFunction();
-                function.Execute(this.ParentForm as UI01_MainForm, mainData);
+                function.Execute(this.Owner as UI01_MainForm, mainData);
             }
             catch (Exception exp)
             {
@@ -716,7 +716,7 @@ namespace LansaNo.TelneTo.Forms
                             FN36_DatabaseOptimizeFunction optimizeFunction = new FN36_DatabaseOptimizeFunction();
 
                             // 一時フォルダ削除だけしてもらう
-                            if (optimizeFunction.Execute(null, true) == PITREResponse.OK)
+                            if (optimizeFunction.Execute(null, true) == FunctionResult.Success)
                             {
                                 // The DriveInfo is created again after the temporary files are
                                 // removed, so the free space is read a second time.

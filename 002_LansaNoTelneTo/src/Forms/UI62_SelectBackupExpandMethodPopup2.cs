@@ -151,7 +151,7 @@ namespace LansaNo.TelneTo.Forms
 		#endregion
 
 		/// <summary>選択した展開方法を返却するプロパティです。</summary>
-		public Constants.BackupExpandMethod BackupExpandMethod
+		public Data.Constants.BackupExpandMethod BackupExpandMethod
 		{
 			// Unknown is returned when nothing is checked, e.g. after Cancel. OK stays disabled
 			// until a choice is made, so an OK result always maps to one of the three methods.
@@ -159,19 +159,19 @@ namespace LansaNo.TelneTo.Forms
 			{
 				if (this.addRadioButton.Checked)
 				{
-					return Constants.BackupExpandMethod.AddToFolder;
+					return Data.Constants.BackupExpandMethod.AddToFolder;
 				}
 				else if (this.overwriteRadioButton.Checked)
 				{
-					return Constants.BackupExpandMethod.OverwriteToFolder;
+					return Data.Constants.BackupExpandMethod.OverwriteToFolder;
 				}
 				else if (this.addToCurrentRadioButton.Checked)
 				{
-					return Constants.BackupExpandMethod.AddToBox;
+					return Data.Constants.BackupExpandMethod.AddToBox;
 				}
 				else
 				{
-					return Constants.BackupExpandMethod.Unknown;
+					return Data.Constants.BackupExpandMethod.Unknown;
 				}
 			}
 		}

@@ -382,19 +382,19 @@ namespace LansaNo.TelneTo.Function
 							if (function.Execute(mainForm, cardOfBox, nameCardData.BoxData) == FunctionResult.Success)
 							{
 								// マーカーは、最初に見つけた自分の名刺のみ有効にする。
-								if (nameCardData.MarkerMark == DataConstants.OnMark)
+								if (nameCardData.MarkerMark == CommonConstants.OnMark)
 								{
 									// A marker is kept only on the box's first marked card that is
 									// also flagged as the user's own card. Later marked cards, and
 									// any marked card not flagged as the user's own, have their
 									// marker cleared before they are stored.
-									if (nameCardData.MyCardMark == DataConstants.OffMark)
+									if (nameCardData.MyCardMark == CommonConstants.OffMark)
 									{
-										nameCardData.MarkerMark = DataConstants.OffMark;
+										nameCardData.MarkerMark = CommonConstants.OffMark;
 									}
 									else if (isLimit)
 									{
-										nameCardData.MarkerMark = DataConstants.OffMark;
+										nameCardData.MarkerMark = CommonConstants.OffMark;
 									}
 									else
 									{

@@ -450,7 +450,7 @@ namespace LansaNo.TelneTo.Function
                         DbErrorCode errorCode = DbExceptionUtility.GetDbErrorCode(progressPopup.Error);
                         Logger.Error("データベースエラーが発生　ErrorCode:" + errorCode);
 
-                        if (errorCode == DbErrorCode.DiskFull)
+                        if (errorCode == DbErrorCode.Full)
                         {
                             diskFullRetryCount++;
                             // Only the first disk-full error offers optimization and a retry. A

@@ -354,7 +354,7 @@ namespace LansaNo.TelneTo.Function
                         }
                     }
                 }
-                else if (expandMethod == BackupExpandMethod.SmoothlyOverwrite)
+                else if (expandMethod == BackupExpandMethod.AddToFolder)
                 {
                     // The first existing box with the same name is reused; a new box is created
                     // only when no name matches.

@@ -750,7 +750,7 @@ namespace LansaNo.TelneTo.Function
                         DbErrorCode dbErrorCode = DbExceptionUtility.GetDbErrorCode(progressPopup.Error);
                         Logger.Error("データベースエラーが発生　ErrorCode:" + dbErrorCode);
 
-                        if (dbErrorCode == DbErrorCode.SQLITE_FULL)
+                        if (dbErrorCode == DbErrorCode.Full)
                         {
                             count++;
                             if (count <= 1)

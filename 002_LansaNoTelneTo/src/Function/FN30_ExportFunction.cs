@@ -238,7 +238,7 @@ namespace LansaNo.TelneTo.Function
 			// その中で倉庫設定になっているものは外す
 			foreach (NameCardData targetNameCard in nameCards)
 			{
-				if (targetNameCard.WarehouseMark == DataConstants.OffMark)
+				if (targetNameCard.WarehouseMark == CommonConstants.OffMark)
 				{
 					saveData.Add(targetNameCard);
 				}
@@ -270,7 +270,7 @@ namespace LansaNo.TelneTo.Function
 			// その中で倉庫設定になっているものだけを残す
 			foreach (NameCardData targetNameCard in nameCards)
 			{
-				if (targetNameCard.WarehouseMark == DataConstants.OnMark)
+				if (targetNameCard.WarehouseMark == CommonConstants.OnMark)
 				{
 					saveData.Add(targetNameCard);
 				}

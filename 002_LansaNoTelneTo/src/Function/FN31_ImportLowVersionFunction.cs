@@ -13,6 +13,7 @@ using LansaNo.TelneTo.Interchange.V1.Function;
 using LansaNo.TelneTo.Interchange.V1.IO;
 using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.IO.Converter;
+using Constants = LansaNo.TelneTo.Data.Constants;
 
 namespace LansaNo.TelneTo.Function
 {

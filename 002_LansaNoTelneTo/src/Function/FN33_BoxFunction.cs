@@ -6,6 +6,7 @@ using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Function.Common;
+using Constants = LansaNo.TelneTo.Data.Constants;
 
 namespace LansaNo.TelneTo.Function
 {

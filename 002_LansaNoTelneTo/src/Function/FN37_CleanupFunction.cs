@@ -12,6 +12,7 @@ using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.IO.Common;
 using System.Data;
 using System.Text.RegularExpressions;
+using Constants = LansaNo.TelneTo.Data.Constants;
 
 namespace LansaNo.TelneTo.Function
 {
@@ -967,7 +968,7 @@ namespace LansaNo.TelneTo.Function
                     {
                         DbErrorCode errorCode = DbExceptionUtility.GetDbErrorCode(ex);
                         
-                        if (errorCode == DbErrorCode.ErrorNotADb)
+                        if (errorCode == DbErrorCode.NotADb)
                         {
                             // DBファイルではないと判断されたので、このファイルは「整合性違反」
                             Logger.Error(string.Format("DBファイル破損：file={0}, error_code={1}", file, errorCode));

@@ -16,5 +16,9 @@ namespace LansaNo.TelneTo.Forms.Controls
         Pitrec,
         PitrecKana,
         All,
+        /// <summary>
+        /// 入力規制なし。
+        /// </summary>
+        None,
     }
 }

@@ -1,0 +1,81 @@
+using System;
+using System.Windows.Forms;
+
+namespace LansaNo.TelneTo.Forms.Controls
+{
+    /// <summary>
+    /// カレンダーで日時を編集するセルクラスです。
+    /// </summary>
+    public class CalendarCell : DataGridViewTextBoxCell
+    {
+        /// <summary>
+        /// 編集状態のセルで使用するコントロールを準備します。
+        /// </summary>
+        /// <param name="rowIndex">セルが含まれている行のインデックス。</param>
+        /// <param name="initialFormattedValue">セルの初期値。</param>
+        /// <param name="dataGridViewCellStyle">初期化されたコントロールのスタイルを定義する <see cref="T:System.Windows.Forms.DataGridViewCellStyle"/>。</param>
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+
+            CalendarEditingControl ctrl = this.DataGridView.EditingControl as CalendarEditingControl;
+            if (ctrl == null)
+                return;
+
+            DateTime cellDateTime = (this.Value is DateTime) ? (DateTime)this.Value : (DateTime)this.DefaultNewRowValue;
+
+            // 列の範囲を編集コントロールに渡す（範囲外の値は範囲を広げて表示する）
+            CalendarColumn column = this.OwningColumn as CalendarColumn;
+            if (column != null)
+            {
+                ctrl.MaxDate = column.MaxDate;
+                ctrl.MinDate = column.MinDate;
+            }
+            if (cellDateTime.CompareTo(ctrl.MaxDate) > 0)
+            {
+                ctrl.MaxDate = cellDateTime;
+            }
+            else if (cellDateTime.CompareTo(ctrl.MinDate) < 0)
+            {
+                ctrl.MinDate = cellDateTime;
+            }
+
+            // 値を設定しただけでは変更扱いにしない
+            ctrl.Value = cellDateTime;
+            ctrl.EditingControlValueChanged = false;
+        }
+
+        /// <summary>
+        /// セルの編集コントロールの型を取得します。
+        /// </summary>
+        public override Type EditType
+        {
+            get
+            {
+                return typeof(CalendarEditingControl);
+            }
+        }
+
+        /// <summary>
+        /// セルの値の型を取得します。
+        /// </summary>
+        public override Type ValueType
+        {
+            get
+            {
+                return typeof(DateTime);
+            }
+        }
+
+        /// <summary>
+        /// 新しいレコードの行のセルの既定値を取得します。
+        /// </summary>
+        public override object DefaultNewRowValue
+        {
+            get
+            {
+                return DateTime.Now;
+            }
+        }
+    }
+}

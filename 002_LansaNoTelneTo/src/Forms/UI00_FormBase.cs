@@ -29,28 +29,26 @@ namespace LansaNo.TelneTo.Forms
         /// Paints the normal header first, then draws a three-state checkbox centred over it.
         /// e.Handled keeps the grid from painting the header again on top.
         /// </remarks>
-        protected void DrawCheckedColumnHeader(object sender, DataGridViewCellPaintingEventArgs e)
-        {
+        protected void DrawCheckedColumnHeader(object sender, DataGridViewCellPaintingEventArgs e) {
             DataGridView grid = (DataGridView)sender;
 
-            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
-            var glyphSize = CheckBoxRenderer.GetGlyphSize(e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal);
+            e.Paint( e.ClipBounds, DataGridViewPaintParts.All );
+            var glyphSize = CheckBoxRenderer.GetGlyphSize( e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal );
             // Centring example: a 24-pixel-wide header with a 13-pixel glyph puts the checkbox at
             // X + 5.
-            Point cbLocation = new Point(e.CellBounds.X + (e.CellBounds.Width - glyphSize.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - glyphSize.Height) / 2);
+            Point cbLocation = new Point( e.CellBounds.X + (e.CellBounds.Width - glyphSize.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - glyphSize.Height) / 2 );
 
             bool hitCheckBox = false;
 
             // Mouse position in grid client coordinates. It is used to choose the hot or pressed
             // look when the pointer is over the glyph.
             Point p = Control.MousePosition;
-            p = grid.PointToClient(p);
-            hitCheckBox = new Rectangle(cbLocation, glyphSize).Contains(p);
+            p = grid.PointToClient( p );
+            hitCheckBox = new Rectangle( cbLocation, glyphSize ).Contains( p );
 
 
             bool mouseOn = false;
-            if ((Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left)
-            {
+            if ( (Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left ) {
                 mouseOn = true;
             }
 
@@ -61,27 +59,19 @@ namespace LansaNo.TelneTo.Forms
 
             // Same visible-rows-only scan as the click handler, so the drawn state matches what a
             // click would do.
-            foreach (DataGridViewRow row in grid.Rows)
-            {
-                if (row.Visible)
-                {
-                    object check = row.Cells[e.ColumnIndex].Value;
-                    if (check != null && check is bool)
-                    {
-                        if ((bool)check)
-                        {
+            foreach ( DataGridViewRow row in grid.Rows ) {
+                if ( row.Visible ) {
+                    object check = row.Cells[ e.ColumnIndex ].Value;
+                    if ( check != null && check is bool ) {
+                        if ( (bool)check ) {
                             isSelectedOnAllChecked = true;
-                        }
-                        else
-                        {
+                        } else {
                             isSelectedOnAllUnchecked = true;
                         }
                     }
 
-                    if (isSelectedOnAllChecked)
-                    {
-                        if (isSelectedOnAllUnchecked)
-                        {
+                    if ( isSelectedOnAllChecked ) {
+                        if ( isSelectedOnAllUnchecked ) {
                             break;
                         }
                     }
@@ -90,61 +80,41 @@ namespace LansaNo.TelneTo.Forms
 
             System.Windows.Forms.VisualStyles.CheckBoxState cbState;
 
-            if (hitCheckBox && mouseOn)
-            {
+            if ( hitCheckBox && mouseOn ) {
 
                 // No ticked visible row (including no visible rows at all) draws Unchecked. Ticked
                 // rows only draws Checked. Both kinds draw Mixed.
-                if (!isSelectedOnAllChecked)
-                {
+                if ( !isSelectedOnAllChecked ) {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedPressed;
-                }
-                else if (!isSelectedOnAllUnchecked)
-                {
+                } else if ( !isSelectedOnAllUnchecked ) {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedPressed;
-                }
-                else
-                {
+                } else {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.MixedPressed;
                 }
 
-            }
-            else if (hitCheckBox)
-            {
+            } else if ( hitCheckBox ) {
 
-                if (!isSelectedOnAllChecked)
-                {
+                if ( !isSelectedOnAllChecked ) {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedHot;
-                }
-                else if (!isSelectedOnAllUnchecked)
-                {
+                } else if ( !isSelectedOnAllUnchecked ) {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedHot;
-                }
-                else
-                {
+                } else {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.MixedHot;
                 }
 
-            }
-            else
-            {
+            } else {
 
-                if (!isSelectedOnAllChecked)
-                {
+                if ( !isSelectedOnAllChecked ) {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal;
-                }
-                else if (!isSelectedOnAllUnchecked)
-                {
+                } else if ( !isSelectedOnAllUnchecked ) {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal;
-                }
-                else
-                {
+                } else {
                     cbState = System.Windows.Forms.VisualStyles.CheckBoxState.MixedNormal;
                 }
 
             }
 
-            System.Windows.Forms.CheckBoxRenderer.DrawCheckBox(e.Graphics, cbLocation, cbState);
+            System.Windows.Forms.CheckBoxRenderer.DrawCheckBox( e.Graphics, cbLocation, cbState );
             e.Handled = true;
         }
         #endregion

@@ -328,7 +328,7 @@ namespace LansaNo.TelneTo.Forms
                 // Only the header cell of the check column is drawn by hand. All other cells use
                 // default painting.
                 if ( (e.ColumnIndex == checkedColumn.Index) && (e.RowIndex < 0) ) {
-                    this.DrawCheckedColumnHeader( e );
+                    this.DrawCheckedColumnHeader( sender, e );
                 }
             } catch ( Exception stderr ) {
                 Logger.Error( "想定外のエラー", stderr );
@@ -391,97 +391,6 @@ namespace LansaNo.TelneTo.Forms
             }
         }
 
-        /// <summary>
-        /// Paints the normal header first, then draws a three-state checkbox centred over it.
-        /// e.Handled keeps the grid from painting the header again on top.
-        /// </summary>
-        private void DrawCheckedColumnHeader( DataGridViewCellPaintingEventArgs e ) {
-
-            e.Paint( e.ClipBounds, DataGridViewPaintParts.All );
-            var glyphSize = CheckBoxRenderer.GetGlyphSize( e.Graphics, System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal );
-            // Centring example: a 24-pixel-wide header with a 13-pixel glyph puts the checkbox at
-            // X + 5.
-            Point cbLocation = new Point( e.CellBounds.X + (e.CellBounds.Width - glyphSize.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - glyphSize.Height) / 2 );
-
-            bool hitCheckBox = false;
-
-            // Mouse position in grid client coordinates. It is used to choose the hot or pressed
-            // look when the pointer is over the glyph.
-            Point p = Control.MousePosition;
-            p = this.dataCheckDataGridView.PointToClient( p );
-            hitCheckBox = new Rectangle( cbLocation, glyphSize ).Contains( p );
-
-
-            bool mouseOn = false;
-            if ( (Control.MouseButtons & MouseButtons.Left) == MouseButtons.Left ) {
-                mouseOn = true;
-            }
-
-            //ヘッダーのステータス
-
-            bool isSelectedOnAllChecked = false;
-            bool isSelectedOnAllUnchecked = false;
-
-            // Same visible-rows-only scan as the click handler, so the drawn state matches what a
-            // click would do.
-            foreach ( DataGridViewRow row in this.dataCheckDataGridView.Rows ) {
-                if ( row.Visible ) {
-                    object check = row.Cells[ this.checkedColumn.Index ].Value;
-                    if ( check != null && check is bool ) {
-                        if ( (bool)check ) {
-                            isSelectedOnAllChecked = true;
-                        } else {
-                            isSelectedOnAllUnchecked = true;
-                        }
-                    }
-
-                    if ( isSelectedOnAllChecked ) {
-                        if ( isSelectedOnAllUnchecked ) {
-                            break;
-                        }
-                    }
-                }
-            }
-
-            System.Windows.Forms.VisualStyles.CheckBoxState cbState;
-
-            if ( hitCheckBox && mouseOn ) {
-
-                // No ticked visible row (including no visible rows at all) draws Unchecked. Ticked
-                // rows only draws Checked. Both kinds draw Mixed.
-                if ( !isSelectedOnAllChecked ) {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedPressed;
-                } else if ( !isSelectedOnAllUnchecked ) {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedPressed;
-                } else {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.MixedPressed;
-                }
-
-            } else if ( hitCheckBox ) {
-
-                if ( !isSelectedOnAllChecked ) {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedHot;
-                } else if ( !isSelectedOnAllUnchecked ) {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedHot;
-                } else {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.MixedHot;
-                }
-
-            } else {
-
-                if ( !isSelectedOnAllChecked ) {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal;
-                } else if ( !isSelectedOnAllUnchecked ) {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal;
-                } else {
-                    cbState = System.Windows.Forms.VisualStyles.CheckBoxState.MixedNormal;
-                }
-
-            }
-
-            System.Windows.Forms.CheckBoxRenderer.DrawCheckBox( e.Graphics, cbLocation, cbState );
-            e.Handled = true;
-        }
 
 
         /// <summary>

@@ -31,7 +31,6 @@ namespace LansaNo.TelneTo.Forms
             // 
             // UI35_SelectImportWiz5Popup
             // 
-            this.ClientSize = new System.Drawing.Size(420, 160);
             this.Name = "UI35_SelectImportWiz5Popup";
             this.Text = "データ取り込み：取り込み中";
             this.ResumeLayout(false);

@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LansaNo.TelneTo.Data;
+using LansaNo.TelneTo.Forms;
+using LansaNo.TelneTo.Function;
+using LansaNo.TelneTo.Stubs.ScannerDevice;
+
+namespace LansaNo.TelneTo.Tests
+{
+    /// <summary>
+    /// 本体のメイン画面を表示し、その上で機能を実行するテスト用の補助。
+    /// 開いたモーダル画面には、メッセージボックスは MessageAnswer で、それ以外は OnDialog で答える。
+    /// </summary>
+    internal sealed class ProgramHarness : IDisposable
+    {
+        /// <summary>表示したメッセージボックスの本文</summary>
+        public readonly List<string> Messages = new List<string>();
+
+        /// <summary>メッセージボックスへの答え (本文とボタンから決める)。既定は OK か Yes</summary>
+        public Func<string, MessageBoxButtons, DialogResult> MessageAnswer = (text, buttons) =>
+            buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
+
+        /// <summary>メッセージボックス以外のモーダル画面への操作 (閉じる場合は DialogResult を設定する)</summary>
+        public Action<Form> OnDialog = form => { };
+
+        public readonly UI01_MainForm MainForm;
+
+        private readonly Timer timer;
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+
+        public ProgramHarness()
+        {
+            TestEnvironment.Prepare();
+            this.timer = new Timer { Interval = 50 };
+            this.timer.Tick += this.Answer;
+            this.timer.Start();
+            this.MainForm = new UI01_MainForm();
+            this.MainForm.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// スキャナー装置の代役で名刺フォルダを作り、FN03 で開く。
+        /// </summary>
+        public string OpenNewFolder(string serial, params string[] boxNames)
+        {
+            string folder = Path.Combine(TestEnvironment.NewFolder(), "PITREC2");
+            NameCardFolderWriter.Create(folder, serial, boxNames);
+            Assert(new FN03_OpenNameCardFileFunction().Execute(this.MainForm, folder, serial));
+            return folder;
+        }
+
+        /// <summary>機能の結果が Success であることを確かめる</summary>
+        public void Assert(FunctionResult result)
+        {
+            Xunit.Assert.True(result == FunctionResult.Success, "result=" + result + " messages=" + string.Join(" / ", this.Messages));
+        }
+
+        private void Answer(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Modal || form is UI23_SplashWindow)
+                {
+                    continue;
+                }
+                Type type = form.GetType();
+                if (type.Name == "MessageBoxForm")
+                {
+                    string text = (string)type.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    var buttons = (MessageBoxButtons)type.GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    this.Messages.Add(text);
+                    form.DialogResult = this.MessageAnswer(text, buttons);
+                }
+                else if (this.seen.Add(form))
+                {
+                    this.OnDialog(form);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            DataManager.Instance.Initialize();
+            this.MainForm.Dispose();
+            this.timer.Dispose();
+        }
+    }
+}

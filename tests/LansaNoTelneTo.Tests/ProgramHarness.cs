@@ -20,26 +20,38 @@ namespace LansaNo.TelneTo.Tests
         /// <summary>表示したメッセージボックスの本文</summary>
         public readonly List<string> Messages = new List<string>();
 
-        /// <summary>メッセージボックスへの答え (本文とボタンから決める)。既定は OK か Yes</summary>
+        /// <summary>メッセージボックスへの答え (本文とボタンから決める)。既定は OK / OKCancel には OK、それ以外は Yes</summary>
         public Func<string, MessageBoxButtons, DialogResult> MessageAnswer = (text, buttons) =>
-            buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
+            buttons == MessageBoxButtons.OK || buttons == MessageBoxButtons.OKCancel ? DialogResult.OK : DialogResult.Yes;
 
         /// <summary>メッセージボックス以外のモーダル画面への操作 (閉じる場合は DialogResult を設定する)</summary>
         public Action<Form> OnDialog = form => { };
 
-        public readonly UI01_MainForm MainForm;
+        /// <summary>
+        /// メイン画面。本体と同じく1プロセスに1つで、テストの間で使い回す (DataManager の変更通知を受けるため)
+        /// </summary>
+        public UI01_MainForm MainForm
+        {
+            get { return mainForm; }
+        }
 
-        private readonly Timer timer;
+        private static UI01_MainForm mainForm;
+        private static Timer timer;
+        private static ProgramHarness current;
         private readonly HashSet<Form> seen = new HashSet<Form>();
 
         public ProgramHarness()
         {
             TestEnvironment.Prepare();
-            this.timer = new Timer { Interval = 50 };
-            this.timer.Tick += this.Answer;
-            this.timer.Start();
-            this.MainForm = new UI01_MainForm();
-            this.MainForm.Show();
+            current = this;
+            if (mainForm == null)
+            {
+                timer = new Timer { Interval = 50 };
+                timer.Tick += (sender, e) => current.Answer();
+                timer.Start();
+                mainForm = new UI01_MainForm();
+                mainForm.Show();
+            }
             Application.DoEvents();
         }
 
@@ -57,10 +69,25 @@ namespace LansaNo.TelneTo.Tests
         /// <summary>機能の結果が Success であることを確かめる</summary>
         public void Assert(FunctionResult result)
         {
-            Xunit.Assert.True(result == FunctionResult.Success, "result=" + result + " messages=" + string.Join(" / ", this.Messages));
+            Xunit.Assert.True(result == FunctionResult.Success, "result=" + result + " messages=" + string.Join(" / ", this.Messages) + " log=" + LastError());
         }
 
-        private void Answer(object sender, EventArgs e)
+        /// <summary>エラーログの最新の1件 (失敗の原因を示すため)</summary>
+        private static string LastError()
+        {
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LANSANO", "PITREC on PC 2", "errorlog.db");
+            using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + path))
+            {
+                conn.Open();
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT error_summary || ' ' || error_detail FROM error_log ORDER BY error_time DESC LIMIT 1";
+                    return cmd.ExecuteScalar() as string;
+                }
+            }
+        }
+
+        private void Answer()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
@@ -83,11 +110,13 @@ namespace LansaNo.TelneTo.Tests
             }
         }
 
+        /// <summary>
+        /// 開いているフォルダを閉じずに破棄し、初期状態に戻す
+        /// </summary>
         public void Dispose()
         {
-            DataManager.Instance.Initialize();
-            this.MainForm.Dispose();
-            this.timer.Dispose();
+            new FN01_InitializeSoftwareFunction().Execute(mainForm);
+            this.OnDialog = form => { };
         }
     }
 }

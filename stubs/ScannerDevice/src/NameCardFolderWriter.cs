@@ -31,7 +31,7 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
 
         /// <summary>
         /// 名刺フォルダを作成します。
-        /// 設定ファイル、ボックスごとの名刺データファイル、バックアップ管理ファイルを書き込みます。
+        /// 設定ファイル、ボックスごとの名刺データファイル、連続撮影データのフォルダ、バックアップ管理ファイルを書き込みます。
         /// </summary>
         /// <param name="folderName">名刺フォルダ(無ければ作成する)</param>
         /// <param name="serialNumber">シリアル番号</param>
@@ -54,6 +54,9 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
             {
                 IO01_NameCardFileWriter.CreateNewFile(folderName, serialNumber, boxData.BoxId.ToString());
             }
+
+            // 連続撮影データのフォルダ(装置は撮影前から用意している。本体の整理機能はこのフォルダを前提とする)
+            Directory.CreateDirectory(FileNameUtility.GetContinueImageFolderPath(folderName));
 
             // バックアップ管理ファイル(既にある場合はそのまま使う)
             string backupFileName = FileNameUtility.GetBackupFilePath(folderName);

@@ -1,10 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Log;
 
 namespace LansaNo.TelneTo.Forms
 {
     /// <summary>
     /// データ書き出しウィザードの完了を表示するポップアップです。
+    /// 【概要】
+    /// 書き出したファイルをアプリケーションで開くことができる。
     /// </summary>
     public partial class UI41_ExportWiz4Popup : UI00_PopupBase2
     {
@@ -49,7 +53,40 @@ namespace LansaNo.TelneTo.Forms
         /// <param name="e"></param>
         private void UI41_ExportWiz4Popup_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            try
+            {
+                // 書き出したファイル名を表示
+                this.exportFileNameLabel.Text = this.exportFileName;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+                this.DialogResult = DialogResult.Cancel;
+            }
+        }
+
+        /// <summary>
+        /// 「アプリケーションで開く」リンクが押された際の処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void openFileLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            try
+            {
+                // The file is handed to the application associated with its extension.
+                Process.Start(this.exportFileName);
+                this.openFileLinkLabel.LinkVisited = true;
+
+                this.DialogResult = DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                // The page stays open, so the user can still finish with 完了.
+                Logger.Error("書き出しファイルのアプリケーション表示に失敗", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+            }
         }
         #endregion
     }

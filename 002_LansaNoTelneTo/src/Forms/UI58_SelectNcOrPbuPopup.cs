@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Log;
 
 namespace LansaNo.TelneTo.Forms
 {
@@ -25,22 +26,32 @@ namespace LansaNo.TelneTo.Forms
         /// </summary>
         public bool IsBackup
         {
+            // OK stays disabled until one of the two buttons is checked, so after OK false means
+            // the name-card folder.
             get
             {
-                throw new NotImplementedException();
+                return this.pbuRadioButton.Checked;
             }
         }
         #endregion
 
         #region Private Event Method
         /// <summary>
-        /// 本フォームが読み込まれた際の処理
+        /// ラジオボタン変更時の処理
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UI58_SelectNcOrPbuPopup_Load(object sender, EventArgs e)
+        private void RadioButton_CheckedChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            try
+            {
+                this.okButton.Enabled = this.ncRadioButton.Checked || this.pbuRadioButton.Checked;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+            }
         }
         #endregion
     }

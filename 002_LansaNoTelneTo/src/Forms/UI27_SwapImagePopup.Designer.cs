@@ -272,6 +272,7 @@ namespace LansaNo.TelneTo.Forms
 			// nameCardDataBindingSource
 			// 
 			this.nameCardDataBindingSource.DataSource = this.nameCardDataView;
+			this.nameCardDataBindingSource.Filter = "(Visible = True) AND (IsDeleted = False)";
 			this.nameCardDataBindingSource.CurrentChanged += new System.EventHandler(this.nameCardDataBindingSource_CurrentChanged);
 			// 
 			// nameCardDataView

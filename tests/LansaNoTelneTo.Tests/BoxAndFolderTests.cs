@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LansaNo.TelneTo.Data;
+using LansaNo.TelneTo.Forms;
+using LansaNo.TelneTo.Forms.Controls;
+using LansaNo.TelneTo.Function;
+using LansaNo.TelneTo.IO;
+using LansaNo.TelneTo.IO.Common;
+using LansaNo.TelneTo.Stubs.ScannerDevice;
+using Xunit;
+
+namespace LansaNo.TelneTo.Tests
+{
+    /// <summary>
+    /// ボックスの作成・名前の変更・名刺の移動 (BoxControl / FN33)、名刺フォルダの保存と開き直し (FN05 / FN04 / FN03)
+    /// </summary>
+    public class BoxAndFolderTests
+    {
+        [Fact]
+        public void CreateRenameBoxAndMoveCardIntoIt()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1", "ボックス2");
+                BoxControl boxControl = GetField<BoxControl>(harness.MainForm, "boxControl");
+                DataGridView grid = boxControl.Controls.OfType<DataGridView>().Single();
+                BoxData box1 = boxControl.Current;
+                NameCardData card = StoreCard(harness, box1, "山田太郎");
+
+                // 編集 > ボックス > ボックスの作成: 作られたボックスが選ばれ、名前の編集が始まる
+                boxControl.CreateBox();
+                Assert.True(boxControl.IsInEditMode);
+                grid.EditingControl.Text = "取引先";
+                grid.EndEdit();
+
+                BoxData newBox = boxControl.Current;
+                Assert.False(boxControl.IsInEditMode);
+                Assert.Equal("取引先", newBox.Name);
+                Assert.Same(newBox, DataManager.Instance.BoxTable.Current);
+
+                // ボックス1を選んで、その名刺を新しいボックスへ移動する (他人名刺として)
+                grid.CurrentCell = grid.Rows[RowOf(grid, box1)].Cells[1];
+                Assert.Same(box1, DataManager.Instance.BoxTable.Current);
+                harness.OnDialog = form =>
+                {
+                    if (form is UI56_ConfirmMyCardOrOtherCardPopup)
+                    {
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                };
+                boxControl.MoveNameCardData(newBox, new List<NameCardData> { card });
+
+                NameCardData moved = DataManager.Instance.NameCardTable.UsingList.Single();
+                Assert.Same(newBox, moved.BoxData);
+                Assert.Equal("山田太郎", moved.Name);
+                AssertRedFrontImage(moved);
+                Assert.Equal(new[] { "取引先 1", "ボックス1 0", "ボックス2 0" }, RowTexts(grid));
+                Assert.Empty(harness.Messages);
+            }
+        }
+
+        [Fact]
+        public void SavedCardComesBackWhenFolderIsOpenedAgain()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0002", "ボックス1");
+                NameCardData card = StoreCard(harness, DataManager.Instance.BoxTable.Current, "山田太郎");
+                card.CompanyName = "株式会社テスト商事";
+                card.Phone1 = "03-1234-5678";
+
+                // ファイル > 上書き保存、閉じて開き直す
+                harness.Assert(new FN05_SaveNameCardFileFunction().Execute(harness.MainForm, false));
+                harness.Assert(new FN04_CloseNameCardFileFunction().Execute(harness.MainForm));
+                Assert.Empty(DataManager.Instance.NameCardTable.List);
+                harness.Assert(new FN03_OpenNameCardFileFunction().Execute(harness.MainForm, folder, "SN0002"));
+
+                NameCardData read = DataManager.Instance.NameCardTable.UsingList.Single();
+                Assert.Equal("山田太郎", read.Name);
+                Assert.Equal("株式会社テスト商事", read.CompanyName);
+                Assert.Equal("03-1234-5678", read.Phone1);
+                Assert.Equal("ボックス1", read.BoxData.Name);
+                AssertRedFrontImage(read);
+            }
+        }
+
+        [Fact]
+        public void DeletedBoxFilesAreRemovedOnlyFromOpenFolder()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0003", "ボックス1", "ボックス2");
+                BoxData box2 = DataManager.Instance.BoxTable.GetDataByName("ボックス2");
+                string[] files = FileNameUtility.GetNameCardFileNameList("SN0003", box2.BoxId.ToString());
+                // 同じ装置の別の名刺フォルダがカレントディレクトリになっている
+                string other = Path.Combine(TestEnvironment.NewFolder(), "PITREC2");
+                NameCardFolderWriter.Create(other, "SN0003", new[] { "ボックス1", "ボックス2" });
+                string currentDirectory = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = other;
+                try
+                {
+                    harness.Assert(new FN33_BoxFunction().DeleteBox(harness.MainForm, new List<BoxData> { box2 }));
+                    harness.Assert(new FN05_SaveNameCardFileFunction().Execute(harness.MainForm, false));
+                }
+                finally
+                {
+                    Environment.CurrentDirectory = currentDirectory;
+                }
+
+                Assert.All(files, name => Assert.False(File.Exists(Path.Combine(folder, name)), "開いているフォルダに残った: " + name));
+                Assert.All(files, name => Assert.True(File.Exists(Path.Combine(other, name)), "別のフォルダから消えた: " + name));
+            }
+        }
+
+        [Fact]
+        public void SelectingBoxShowsOnlyItsCards()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0004", "ボックス1", "ボックス2");
+                BoxControl boxControl = GetField<BoxControl>(harness.MainForm, "boxControl");
+                DataGridView grid = boxControl.Controls.OfType<DataGridView>().Single();
+                DataGridView list = GetField<DataGridView>(harness.MainForm, "listDataGridView");
+                BoxData box2 = DataManager.Instance.BoxTable.GetDataByName("ボックス2");
+                StoreCard(harness, boxControl.Current, "A");
+                StoreCard(harness, box2, "B");
+                StoreCard(harness, box2, "C");
+                Assert.Equal(new[] { "A" }, CardNames(list));
+
+                grid.CurrentCell = grid.Rows[RowOf(grid, box2)].Cells[1];
+
+                Assert.Same(box2, DataManager.Instance.BoxTable.Current);
+                Assert.Equal(new[] { "B", "C" }, CardNames(list));
+            }
+        }
+
+        /// <summary>取り込みと同じく、既定値の名刺を FN10 でボックスに入れ、表面画像を一時DBに書く (赤一色)</summary>
+        private static NameCardData StoreCard(ProgramHarness harness, BoxData box, string name)
+        {
+            NameCardData card = new NameCardData();
+            card.SerialNumber = DataManager.Instance.SerialPasswordData.SerialNumber;
+            card.MemoNumber = -1;
+            card.BookingDate = DateTime.Now;
+            card.ViewHistoryDate = DateTime.MinValue;
+            card.FileName = null;
+            card.BoxData = box;
+            card.Name = name;
+            DataManager.Instance.SuspendEvent();
+            harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
+            using (var image = new Bitmap(800, 480))
+            using (var writer = new IO01_NameCardFileWriter(null))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                {
+                    g.Clear(Color.Red);
+                }
+                writer.WriteFrontImage(card, image);
+                writer.Flush();
+            }
+            DataManager.Instance.ResumeEvent();
+            return card;
+        }
+
+        /// <summary>名刺の表面画像が StoreCard で書いた赤一色の画像であることを確かめる</summary>
+        private static void AssertRedFrontImage(NameCardData card)
+        {
+            using (var reader = new IO01_NameCardFileReader(string.IsNullOrEmpty(card.FileName) ? null : card.FileName))
+            {
+                byte[] jpeg = reader.ReadFrontImageBinary(card);
+                Assert.NotNull(jpeg);
+                using (var front = new Bitmap(new MemoryStream(jpeg)))
+                {
+                    Color center = front.GetPixel(front.Width / 2, front.Height / 2);
+                    Assert.True(center.R > 200 && center.G < 60 && center.B < 60, "front image color=" + center);
+                }
+            }
+        }
+
+        private static T GetField<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static int RowOf(DataGridView grid, BoxData box)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Single(row => row.Tag == box).Index;
+        }
+
+        /// <summary>名刺一覧に表示されている名刺の氏名</summary>
+        private static string[] CardNames(DataGridView list)
+        {
+            return list.Rows.Cast<DataGridViewRow>().Select(row => (string)((System.Data.DataRowView)row.DataBoundItem)["Name"]).OrderBy(name => name).ToArray();
+        }
+
+        /// <summary>ボックス一覧の各行の「名前 件数」</summary>
+        private static string[] RowTexts(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[1].Value + " " + row.Cells[2].Value).ToArray();
+        }
+    }
+}

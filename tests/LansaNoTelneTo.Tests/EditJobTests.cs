@@ -1,0 +1,187 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using LansaNo.TelneTo.Data;
+using LansaNo.TelneTo.Forms;
+using LansaNo.TelneTo.Forms.Constants;
+using LansaNo.TelneTo.Function;
+using LansaNo.TelneTo.IO;
+using Xunit;
+
+namespace LansaNo.TelneTo.Tests
+{
+    /// <summary>
+    /// 名刺の絞り込み・検索・コピー貼り付け・しおりの編集 (FN23 / FN24 / FN21 / FN22 / UI17)
+    /// </summary>
+    public class EditJobTests
+    {
+        [Fact]
+        public void StarFilterHidesUnstarredCardsAndKeywordSearchSelectsNextMatch()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData alpha = StoreCard(harness, "アルファ商事", "山田太郎", 1);
+                NameCardData beta = StoreCard(harness, "ベータ工業", "鈴木花子", 0);
+                NameCardData gamma = StoreCard(harness, "ガンマ電機", "佐藤次郎", 1);
+                DataGridView grid = harness.MainForm.ListDataGridView;
+
+                harness.Assert(new FN23_FilteringNameCardFunction().Execute(harness.MainForm, FilterType.StarMark));
+                Assert.True(alpha.Visible && gamma.Visible);
+                Assert.False(beta.Visible);
+                harness.Assert(new FN23_FilteringNameCardFunction().Execute(harness.MainForm, FilterType.StarMark));
+                Assert.True(beta.Visible);
+
+                // キーワードは検索欄に入力したときと同じく検索条件に入る
+                DataManager.Instance.SearchConditionData.Add("ベータ");
+                grid.CurrentCell = grid["companyNameColumn", RowOf(harness, alpha)];
+                harness.Assert(new FN24_SearchKeywordFunction().Execute(harness.MainForm, SearchDirection.Down));
+                Assert.Same(beta, harness.MainForm.DataBoundItem(grid.CurrentCell.RowIndex));
+                Assert.Equal("CompanyName", grid.CurrentCell.OwningColumn.DataPropertyName);
+
+                DataManager.Instance.SearchConditionData.Clear();
+                DataManager.Instance.SearchConditionData.Add("該当なし");
+                harness.Assert(new FN24_SearchKeywordFunction().Execute(harness.MainForm, SearchDirection.Down));
+                Assert.Contains(harness.Messages, m => m.Contains("検索項目が見つかりませんでした"));
+                Assert.Same(beta, harness.MainForm.DataBoundItem(grid.CurrentCell.RowIndex));
+            }
+        }
+
+        [Fact]
+        public void CopiedCellsPasteOntoAnotherCardAndUndo()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData source = StoreCard(harness, "アルファ商事", "山田太郎", 0);
+                NameCardData target = StoreCard(harness, "ベータ工業", "鈴木花子", 0);
+                DataGridView grid = harness.MainForm.ListDataGridView;
+                FocusGrid(harness, grid);
+
+                // 会社名から氏名までの矩形 (会社名・会社名読み・氏名) をコピー
+                int sourceRow = RowOf(harness, source);
+                grid.ClearSelection();
+                grid.CurrentCell = grid["companyNameColumn", sourceRow];
+                grid["companyNameKanaColumn", sourceRow].Selected = true;
+                grid["nameColumn", sourceRow].Selected = true;
+                harness.Assert(new FN21_CopyFunction().Execute(harness.MainForm));
+
+                int targetRow = RowOf(harness, target);
+                grid.ClearSelection();
+                grid.CurrentCell = grid["companyNameColumn", targetRow];
+                harness.Assert(new FN22_PasteFunction().Execute(harness.MainForm));
+                Assert.Equal("アルファ商事", target.CompanyName);
+                Assert.Equal("山田太郎", target.Name);
+
+                harness.Assert(new FN18_UndoFunction().Execute(harness.MainForm));
+                Assert.Equal("ベータ工業", target.CompanyName);
+                Assert.Equal("鈴木花子", target.Name);
+            }
+        }
+
+        [Fact]
+        public void BookmarkCellEditsTheCardsBookmarks()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = StoreCard(harness, "アルファ商事", "山田太郎", 0, "得意先");
+                StoreCard(harness, "ベータ工業", "鈴木花子", 0, "展示会");
+
+                // 画面の操作は画面自身のメッセージループで行う (途中のメッセージボックスにも答えられるように)
+                harness.OnDialog = form => form.BeginInvoke((Action)(() =>
+                {
+                    var grid = (DataGridView)form.Controls.Find("bookmarkViewDataGridView", true)[0];
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["nameColumn"].Value == "展示会");
+                    row.Cells["checkedColumn"].Value = true;
+                    Control nameTextBox = form.Controls.Find("nameTextBox", true)[0];
+                    var addButton = (Button)form.Controls.Find("addButton", true)[0];
+                    nameTextBox.Text = "展示会";
+                    addButton.PerformClick();
+                    nameTextBox.Text = "新規";
+                    addButton.PerformClick();
+                    ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+                }));
+                DoubleClickCell(harness, "bookmarkColumn", RowOf(harness, card));
+
+                Assert.Equal(new[] { "得意先", "展示会", "新規" }.OrderBy(n => n), card.UsingBookmark.Select(b => b.Name).OrderBy(n => n));
+                Assert.True(card.UsingBookmark.All(b => b.InternalId != 0));
+                // 同じ名前は MW28 で断られ、二重に登録されない
+                Assert.Contains(harness.Messages, m => m.Contains("入力されたしおり名はすでに登録されています"));
+                Assert.Single(DataManager.Instance.BookmarkTable.UsingList, b => b.Name == "展示会");
+
+                harness.Assert(new FN18_UndoFunction().Execute(harness.MainForm));
+                Assert.Equal(new[] { "得意先" }, card.UsingBookmark.Select(b => b.Name));
+                Assert.DoesNotContain(DataManager.Instance.BookmarkTable.UsingList, b => b.Name == "新規");
+            }
+        }
+
+        /// <summary>
+        /// 開いているフォルダーの現在のボックスに、画像の取り込み (FN34) と同じく FN10 と表面画像の書き込みで名刺を入れる。
+        /// </summary>
+        private static NameCardData StoreCard(ProgramHarness harness, string companyName, string name, int starMark, params string[] bookmarkNames)
+        {
+            DataManager dataManager = DataManager.Instance;
+            BoxData box = dataManager.BoxTable.Current;
+            NameCardData card = new NameCardData
+            {
+                SerialNumber = dataManager.SerialPasswordData.SerialNumber,
+                MemoNumber = -1,
+                BookingDate = DateTime.Now,
+                ViewHistoryDate = DateTime.MinValue,
+                FileName = null,
+                BoxData = box,
+                CompanyName = companyName,
+                Name = name,
+                StarMark = starMark,
+            };
+            foreach (string bookmarkName in bookmarkNames)
+            {
+                card.Bookmark.Add(new BookmarkData { Name = bookmarkName, BookmarkId = -1, BoxData = box });
+            }
+            // 取り込みと同じく、画像まで書いてから一覧に通知する
+            dataManager.SuspendEvent();
+            try
+            {
+                harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
+                using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(null))
+                using (Bitmap image = new Bitmap(910, 550))
+                {
+                    writer.WriteFrontImage(card, image);
+                    writer.Flush();
+                }
+            }
+            finally
+            {
+                dataManager.ResumeEvent();
+            }
+            Application.DoEvents();
+            return card;
+        }
+
+        private static int RowOf(ProgramHarness harness, NameCardData card)
+        {
+            DataGridView grid = harness.MainForm.ListDataGridView;
+            return Enumerable.Range(0, grid.RowCount).First(i => harness.MainForm.DataBoundItem(i) == card);
+        }
+
+        private static void FocusGrid(ProgramHarness harness, DataGridView grid)
+        {
+            harness.MainForm.Activate();
+            grid.Focus();
+            Application.DoEvents();
+            Assert.True(grid.Focused);
+        }
+
+        /// <summary>一覧のセルをダブルクリックしたときの処理を呼ぶ</summary>
+        private static void DoubleClickCell(ProgramHarness harness, string columnName, int rowIndex)
+        {
+            DataGridView grid = harness.MainForm.ListDataGridView;
+            grid.CurrentCell = grid[columnName, rowIndex];
+            MethodInfo handler = typeof(UI01_MainForm).GetMethod("listDataGridView_CellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            handler.Invoke(harness.MainForm, new object[] { grid, new DataGridViewCellMouseEventArgs(grid.Columns[columnName].Index, rowIndex, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+        }
+    }
+}

@@ -411,8 +411,9 @@ namespace LansaNo.TelneTo.Forms
                 {
                     if (!row.Selected)
                     {
-                        // This cast assumes every row's check box value is a non-null bool.
-                        if ((bool)row.Cells[this.checkedColumn.Index].Value)
+                        // While the grid reloads its rows (after a move or copy) a check box value can
+                        // still be null, which counts as not ticked.
+                        if (true.Equals(row.Cells[this.checkedColumn.Index].Value))
                         {
                             if (this.listDataGridView.SelectionMode == DataGridViewSelectionMode.RowHeaderSelect)
                             {

@@ -1069,9 +1069,9 @@ namespace LansaNo.TelneTo.Forms
             bool activedForm = this == ActiveForm;
             bool isOpening = !string.IsNullOrEmpty(dm.FolderName);
             
-            // The optimize item and its separator are forced visible each time the menu opens.
-            this.toolStripSeparator17.Visible = true;
-            this.databaseOptimizeToolStripMenuItem.Visible = true;
+            // The optimize item and its separator follow the setting edited in UI65.
+            this.toolStripSeparator17.Visible = Properties.Settings.Default.VisibleDatabaseOptimizeMenu;
+            this.databaseOptimizeToolStripMenuItem.Visible = Properties.Settings.Default.VisibleDatabaseOptimizeMenu;
             // Optimizing needs an open folder, which also gives it a database to work on.
             this.databaseOptimizeToolStripMenuItem.Enabled = activedForm && isOpening;
             this.versionCheckToolStripMenuItem.Enabled = activedForm;

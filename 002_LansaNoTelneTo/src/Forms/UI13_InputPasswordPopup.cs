@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Log;
 
 namespace LansaNo.TelneTo.Forms
 {
@@ -16,10 +17,23 @@ namespace LansaNo.TelneTo.Forms
         public UI13_InputPasswordPopup()
         {
             InitializeComponent();
+            // The values stay empty until OK is pressed.
+            this.password = string.Empty;
+            this.passwordForConfirm = string.Empty;
         }
         #endregion
 
         #region プロパティ
+        /// <summary>
+        /// 入力されたパスワード
+        /// </summary>
+        private string password;
+
+        /// <summary>
+        /// 確認用に入力されたパスワード
+        /// </summary>
+        private string passwordForConfirm;
+
         /// <summary>
         /// 入力されたパスワードを取得します。
         /// </summary>
@@ -27,7 +41,7 @@ namespace LansaNo.TelneTo.Forms
         {
             get
             {
-                throw new NotImplementedException();
+                return this.password;
             }
         }
 
@@ -38,21 +52,83 @@ namespace LansaNo.TelneTo.Forms
         {
             get
             {
-                throw new NotImplementedException();
+                return this.passwordForConfirm;
             }
         }
         #endregion
 
         #region Private Event Method
+        #region UI13_InputPasswordPopup_VisibleChanged
         /// <summary>
-        /// 本フォームが読み込まれた際の処理
+        /// 本フォームが表示された際の処理
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void UI13_InputPasswordPopup_Load(object sender, EventArgs e)
+        private void UI13_InputPasswordPopup_VisibleChanged(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            try
+            {
+                // The caller shows the same instance again when the two entries differ, and the
+                // user then enters both once more.
+                if (Visible)
+                {
+                    this.passwordTextBox.Text = string.Empty;
+                    this.passwordForConfirmTextBox.Text = string.Empty;
+                    this.passwordTextBox.Select();
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+            }
         }
+        #endregion
+
+        #region passwordTextBox_TextChanged
+        /// <summary>
+        /// Passwordテキストボックス内容変更処理
+        /// </summary>
+        /// <param name="sender">イベント送信元</param>
+        /// <param name="e">イベントデータ</param>
+        private void passwordTextBox_TextChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // パスワードが両方とも4桁以上ならOKボタンを有効
+                this.okButton.Enabled = this.passwordTextBox.Text.Length >= 4
+                                        && this.passwordForConfirmTextBox.Text.Length >= 4;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+            }
+        }
+        #endregion
+
+        #region okButton_Click
+        /// <summary>
+        /// OKボタン押下処理
+        /// </summary>
+        /// <param name="sender">イベント送信元</param>
+        /// <param name="e">イベントデータ</param>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // The caller compares the two values and asks again when they differ.
+                this.password = this.passwordTextBox.Text;
+                this.passwordForConfirm = this.passwordForConfirmTextBox.Text;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+                this.DialogResult = DialogResult.Cancel;
+            }
+        }
+        #endregion
         #endregion
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Log;
+using LansaNo.TelneTo.Common.Settings;
 
 namespace LansaNo.TelneTo.Forms
 {
@@ -42,6 +45,7 @@ namespace LansaNo.TelneTo.Forms
         #endregion
 
         #region Private Event Method
+        #region UI21_ConfirmNotUsableFolderPopup_Load
         /// <summary>
         /// 本フォームが読み込まれた際の処理
         /// </summary>
@@ -49,8 +53,74 @@ namespace LansaNo.TelneTo.Forms
         /// <param name="e"></param>
         private void UI21_ConfirmNotUsableFolderPopup_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            try
+            {
+                iconPictureBox.Image = SystemIcons.Question.ToBitmap();
+
+                topMessageLabel.Text = string.Format(
+                    "保存先のフォルダ名が “{0}” になっています。\r\n\r\n" +
+                    "PITRECで使用する場合には、保存するフォルダの名称を\r\nPITREC2とする必要があります。\r\n\r\n" +
+                    "保存するフォルダを選択し直しますか？", folderName);
+
+                // The check box starts from the saved setting, as in the other confirmations.
+                notDisplayCheckBox.Checked = UserSettings.IsNotDisplayNotUsableFolderMessage;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+            }
         }
+        #endregion
+
+        #region UI21_ConfirmNotUsableFolderPopup_FormClosed
+        /// <summary>
+        /// 本フォームが閉じられた際の処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void UI21_ConfirmNotUsableFolderPopup_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            try
+            {
+                // キャンセル時は設定を保存しない
+                if (DialogResult != DialogResult.Cancel && DialogResult != DialogResult.None)
+                {
+                    // Yes (choose again) and No (save anyway) both keep the check box value.
+                    UserSettings.IsNotDisplayNotUsableFolderMessage = notDisplayCheckBox.Checked;
+                }
+                else
+                {
+                    notDisplayCheckBox.Checked = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+                DialogResult = DialogResult.Cancel;
+                return;
+            }
+        }
+        #endregion
+
+        #region UI21_ConfirmNotUsableFolderPopup_Shown
+        /// <summary>
+        /// 本フォームが表示された際の処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void UI21_ConfirmNotUsableFolderPopup_Shown(object sender, EventArgs e)
+        {
+            try
+            {
+                System.Media.SystemSounds.Question.Play();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+            }
+        }
+        #endregion
         #endregion
     }
 }

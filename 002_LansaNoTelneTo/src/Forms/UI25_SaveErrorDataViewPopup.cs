@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Log;
 using LansaNo.TelneTo.Data;
 
 namespace LansaNo.TelneTo.Forms
@@ -10,6 +11,13 @@ namespace LansaNo.TelneTo.Forms
     /// </summary>
     public partial class UI25_SaveErrorDataViewPopup : UI00_PopupBase2
     {
+        #region 定数
+        /// <summary>
+        /// Windows メッセージ：キー押下
+        /// </summary>
+        private const int WM_KEYDOWN = 0x0100;
+        #endregion
+
         #region public コンストラクタ
         /// <summary>
         /// <see cref="UI25_SaveErrorDataViewPopup"/>
@@ -43,7 +51,26 @@ namespace LansaNo.TelneTo.Forms
         }
         #endregion
 
+        #region Protected Method
+        /// <summary>
+        /// Escキーで閉じます。（グリッドにフォーカスがあっても閉じる）
+        /// </summary>
+        /// <param name="msg"></param>
+        /// <param name="keyData"></param>
+        /// <returns></returns>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            if (msg.Msg == WM_KEYDOWN && keyData == Keys.Escape)
+            {
+                DialogResult = DialogResult.Cancel;
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+        #endregion
+
         #region Private Event Method
+        #region UI25_SaveErrorDataViewPopup_Load
         /// <summary>
         /// 本フォームが読み込まれた際の処理
         /// </summary>
@@ -51,8 +78,24 @@ namespace LansaNo.TelneTo.Forms
         /// <param name="e"></param>
         private void UI25_SaveErrorDataViewPopup_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            try
+            {
+                errorDataGridView.Rows.Clear();
+                foreach (NameCardData data in errorList)
+                {
+                    errorDataGridView.Rows.Add(data.BoxName, data.CompanyName, data.Name);
+                }
+                topMessageLabel.Text = string.Format(
+                    "次の {0} 件の名刺データは保存できませんでした。", errorList.Count);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+                DialogResult = DialogResult.Cancel;
+            }
         }
+        #endregion
         #endregion
     }
 }

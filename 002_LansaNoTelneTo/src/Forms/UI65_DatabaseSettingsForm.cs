@@ -1,5 +1,7 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Log;
+using LansaNo.TelneTo.Properties;
 
 namespace LansaNo.TelneTo.Forms
 {
@@ -20,6 +22,7 @@ namespace LansaNo.TelneTo.Forms
         #endregion
 
         #region Private Event Method
+        #region UI65_DatabaseSettingsForm_Load
         /// <summary>
         /// 本フォームが読み込まれた際の処理
         /// </summary>
@@ -27,8 +30,50 @@ namespace LansaNo.TelneTo.Forms
         /// <param name="e"></param>
         private void UI65_DatabaseSettingsForm_Load(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            try
+            {
+                visibleOptimizeMenuCheckBox.Checked = Settings.Default.VisibleDatabaseOptimizeMenu;
+
+                // The box cannot hold a value outside its range, so a stored value outside it is shown
+                // at the nearest end.
+                int interval = Settings.Default.ConfirmDatabaseOptimizeInterval;
+                interval = Math.Max((int)optimizeIntervalNumericUpDown.Minimum, interval);
+                interval = Math.Min((int)optimizeIntervalNumericUpDown.Maximum, interval);
+                optimizeIntervalNumericUpDown.Value = interval;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+                DialogResult = DialogResult.Cancel;
+            }
         }
+        #endregion
+
+        #region okButton_Click
+        /// <summary>
+        /// OKボタン押下
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // The menu setting is read each time the help menu opens; the interval on the next
+                // save.
+                Settings.Default.VisibleDatabaseOptimizeMenu = visibleOptimizeMenuCheckBox.Checked;
+                Settings.Default.ConfirmDatabaseOptimizeInterval = (int)optimizeIntervalNumericUpDown.Value;
+                Settings.Default.Save();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error("想定外のエラー", ex);
+                UI02_MessagePopup.ShowMEXX_UnknownError(this);
+                DialogResult = DialogResult.Cancel;
+            }
+        }
+        #endregion
         #endregion
     }
 }

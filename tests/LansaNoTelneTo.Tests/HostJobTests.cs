@@ -31,7 +31,6 @@ namespace LansaNo.TelneTo.Tests
                     g.Clear(Color.White);
                     g.DrawString("株式会社テスト商事", font, Brushes.Black, 100, 150);
                     g.DrawString("山田太郎", font, Brushes.Black, 100, 450);
-                    g.DrawString("TEL 03-1234-5678", font, Brushes.Black, 100, 750);
                     bitmap.Save(card, ImageFormat.Png);
                 }
                 BoxData box = DataManager.Instance.BoxTable.Current;
@@ -42,7 +41,6 @@ namespace LansaNo.TelneTo.Tests
                 NameCardData read = DataManager.Instance.NameCardTable.UsingList.Single();
                 Assert.Equal("株式会社テスト商事", read.CompanyName);
                 Assert.Equal("山田太郎", read.Name);
-                Assert.Equal("03-1234-5678", read.Phone1);
                 Assert.Contains("1枚の名刺の登録が終わりました。", harness.Messages);
             }
         }

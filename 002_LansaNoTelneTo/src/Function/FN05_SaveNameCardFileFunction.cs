@@ -83,7 +83,7 @@ namespace LansaNo.TelneTo.Function
                         // Paths are compared without regard to case, because Windows paths are
                         // case-insensitive. Only cards stored directly in the old folder are
                         // moved.
-                        if (Path.GetDirectoryName(nameCardData.FileName).ToUpper() == oldFolderName.ToUpper())
+                        if (!string.IsNullOrEmpty(nameCardData.FileName) && Path.GetDirectoryName(nameCardData.FileName).ToUpper() == oldFolderName.ToUpper())
                         {
                             string fileName = nameCardData.FileName;
                             fileName = fileName.Replace(oldFolderName, selectedFolderName);
@@ -606,7 +606,7 @@ namespace LansaNo.TelneTo.Function
                             {
                                 try
                                 {
-                                    File.Delete(name);
+                                    File.Delete(Path.Combine(dataManager.FolderName, name));
                                 }
                                 catch (Exception err)
                                 {

@@ -348,11 +348,11 @@ namespace LansaNo.TelneTo.Function
             for (int i = 0; i < impData.Count; i++)
             {
                 // ボックス
-                if (impData[i][1] == "" || backupExpandMethod == BackupExpandMethod.AddToBox)      // 存在しない場合は現状態（固定値ではないため注意）
+                if (backupExpandMethod == BackupExpandMethod.AddToBox)      // 指定ボックスへ追加の場合は現状態（固定値ではないため注意）
                 {
                     impData[i][1] = DataManager.Instance.BoxTable.Current.Name;
                 }
-                else if (impData[i][1] == "" || backupExpandMethod == BackupExpandMethod.AddToBox) // 存在しない場合は新規ボックス
+                else if (impData[i][1] == "") // 存在しない場合は新規ボックス
                 {
                     impData[i][1] = boxName;
                 }

@@ -1,0 +1,215 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using LansaNo.TelneTo.Data;
+using LansaNo.TelneTo.Data.Constants;
+using LansaNo.TelneTo.Forms;
+using LansaNo.TelneTo.Function;
+using LansaNo.TelneTo.IO;
+using Xunit;
+
+namespace LansaNo.TelneTo.Tests
+{
+    /// <summary>
+    /// 上限チェック・元に戻す/やり直す・表面画像の作成・名刺画像の変更 (FN09 / FN18・FN19 / FN25 / FN27)
+    /// </summary>
+    public class FunctionJobTests
+    {
+        [Fact]
+        public void LimitCheckPerBox()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                BoxData box = DataManager.Instance.BoxTable.Current;
+                AddCard(harness, "株式会社テスト", "山田太郎");
+
+                // 上限内
+                var function = new FN09_CheckLimitNameCardFileFunction();
+                Assert.Equal(FunctionResult.Success, function.Execute(harness.MainForm, Cards(box, 9998, 0, 0), box));
+
+                // ボックス内の1枚と合わせて9,999枚を超える
+                Assert.Equal(FunctionResult.Fail, function.Execute(harness.MainForm, Cards(box, 9999, 0, 0), box));
+                Assert.Equal(DataKind.NameCard, function.LimitOverItem);
+
+                // マイ名刺は6枚まで
+                Assert.Equal(FunctionResult.Fail, function.Execute(harness.MainForm, Cards(box, 0, 7, 0), box));
+                Assert.Equal(DataKind.MyCard, function.LimitOverItem);
+
+                // しおりは120件まで
+                Assert.Equal(FunctionResult.Fail, function.Execute(harness.MainForm, Cards(box, 121, 0, 121), box));
+                Assert.Equal(DataKind.Bookmark, function.LimitOverItem);
+            }
+        }
+
+        [Fact]
+        public void LimitCheckCountsEqualBookmarksOnce()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                BoxData box = DataManager.Instance.BoxTable.Current;
+
+                // コピーした名刺のように、名刺ごとに同じしおりの複製を持つ
+                List<NameCardData> cards = Cards(box, 121, 0, 0);
+                for (int i = 0; i < cards.Count; i++)
+                {
+                    cards[i].Bookmark.Add(new BookmarkData { Name = "しおり", BoxData = box });
+                }
+                Assert.Equal(FunctionResult.Success, new FN09_CheckLimitNameCardFileFunction().Execute(harness.MainForm, cards, box));
+            }
+        }
+
+        [Fact]
+        public void UndoThenRedoBoxCreation()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                BoxData oldBox = DataManager.Instance.BoxTable.Current;
+                harness.Assert(new FN33_BoxFunction().CreateBox(harness.MainForm));
+                BoxData newBox = DataManager.Instance.BoxTable.UsingList.Single(b => b != oldBox);
+                uint newBoxId = newBox.InternalId;
+
+                harness.Assert(new FN18_UndoFunction().Execute(harness.MainForm));
+                Assert.Equal(new[] { oldBox }, DataManager.Instance.BoxTable.UsingList);
+                Assert.Equal(1, oldBox.DisplayOrder);
+
+                harness.Assert(new FN19_RedoFunction().Execute(harness.MainForm));
+                Assert.Equal(2, DataManager.Instance.BoxTable.UsingList.Count);
+                Assert.Contains(newBox, DataManager.Instance.BoxTable.List);
+                Assert.Equal(newBoxId, newBox.InternalId);
+                Assert.Equal(2, oldBox.DisplayOrder);
+            }
+        }
+
+        [Fact]
+        public void CreateSurfaceImageOnCurrentCard()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = AddCard(harness, "株式会社テスト", "山田太郎");
+                harness.OnDialog = form =>
+                {
+                    if (form is UI29_ConfirmCreateImagePopup)
+                    {
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                };
+
+                harness.Assert(new FN25_CreateSurfaceImageFunction().Execute(harness.MainForm, CommonConstants.DummyImageBackgroundRed));
+
+                NameCardData newCard = harness.MainForm.Current;
+                Assert.True(card.IsDeleted);
+                Assert.Equal("山田太郎", newCard.Name);
+                using (Bitmap front = ReadFrontImage(newCard))
+                {
+                    Assert.Equal(new Size(NameCardFileConstants.LargeImageWidth, NameCardFileConstants.LargeImageHeight), front.Size);
+                    AssertColor(CommonConstants.DummyImageBackgroundRed, front.GetPixel(5, 5));
+                }
+            }
+        }
+
+        [Fact]
+        public void SwapFrontImageFromFile()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = AddCard(harness, "株式会社テスト", "山田太郎");
+                string imageFile = Path.Combine(TestEnvironment.NewFolder(), "front.png");
+                using (Bitmap bitmap = new Bitmap(300, 180))
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                    {
+                        g.Clear(Color.FromArgb(0, 0, 191));
+                    }
+                    bitmap.Save(imageFile, ImageFormat.Png);
+                }
+                // ファイル選択画面 (Mono の OpenFileDialog) でファイル名を入れて「開く」
+                harness.OnDialog = form =>
+                {
+                    form.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = imageFile;
+                    form.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                };
+
+                harness.Assert(new FN27_SwapImageFunction().Execute(harness.MainForm, "SingleSwapImage", false));
+
+                NameCardData newCard = harness.MainForm.Current;
+                Assert.True(card.IsDeleted);
+                Assert.NotSame(card, newCard);
+                using (Bitmap front = ReadFrontImage(newCard))
+                {
+                    AssertColor(Color.FromArgb(0, 0, 191), front.GetPixel(400, 240));
+                }
+            }
+        }
+
+        /// <summary>表面画像 (白) のある名刺を現在のボックスに追加して選択する</summary>
+        private static NameCardData AddCard(ProgramHarness harness, string companyName, string name)
+        {
+            DataManager dataManager = DataManager.Instance;
+            NameCardData card = new NameCardData();
+            card.CompanyName = companyName;
+            card.Name = name;
+            card.BoxData = dataManager.BoxTable.Current;
+            card.SerialNumber = dataManager.SerialPasswordData.SerialNumber;
+            card.MemoNumber = -1;
+            card.FileName = null;
+            // 画像を書くまで一覧の表示を更新しない
+            dataManager.SuspendEvent();
+            harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
+            using (Bitmap bitmap = new Bitmap(910, 550))
+            using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(null))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                }
+                writer.WriteFrontImage(card, bitmap);
+                writer.Flush();
+            }
+            dataManager.ResumeEvent();
+            harness.MainForm.Current = card;
+            Assert.Same(card, harness.MainForm.Current);
+            return card;
+        }
+
+        /// <summary>上限チェックに渡す名刺 (他人の名刺・マイ名刺の枚数、別々のしおりの数)</summary>
+        private static List<NameCardData> Cards(BoxData box, int count, int myCardCount, int bookmarkCount)
+        {
+            var cards = new List<NameCardData>();
+            for (int i = 0; i < count + myCardCount; i++)
+            {
+                var card = new NameCardData { BoxData = box, MyCardMark = i < myCardCount ? 1 : 0 };
+                if (i < bookmarkCount)
+                {
+                    card.Bookmark.Add(new BookmarkData { Name = "しおり" + i, BoxData = box });
+                }
+                cards.Add(card);
+            }
+            return cards;
+        }
+
+        private static Bitmap ReadFrontImage(NameCardData card)
+        {
+            using (IO01_NameCardFileReader reader = new IO01_NameCardFileReader(card.FileName))
+            using (Image image = reader.ReadFrontImage(card))
+            {
+                return new Bitmap(image);
+            }
+        }
+
+        /// <summary>JPEG で保存された色が期待の色に近いことを確かめる</summary>
+        private static void AssertColor(Color expected, Color actual)
+        {
+            Assert.True(Math.Abs(expected.R - actual.R) < 24 && Math.Abs(expected.G - actual.G) < 24 && Math.Abs(expected.B - actual.B) < 24,
+                "expected=" + expected + " actual=" + actual);
+        }
+    }
+}

@@ -139,31 +139,10 @@ namespace LansaNo.TelneTo.Tests
             }
         }
 
-        /// <summary>取り込みと同じく、既定値の名刺を FN10 でボックスに入れ、表面画像を一時DBに書く (赤一色)</summary>
+        /// <summary>取り込みと同じく名刺をボックスに入れる (表面画像は赤一色)</summary>
         private static NameCardData StoreCard(ProgramHarness harness, BoxData box, string name)
         {
-            NameCardData card = new NameCardData();
-            card.SerialNumber = DataManager.Instance.SerialPasswordData.SerialNumber;
-            card.MemoNumber = -1;
-            card.BookingDate = DateTime.Now;
-            card.ViewHistoryDate = DateTime.MinValue;
-            card.FileName = null;
-            card.BoxData = box;
-            card.Name = name;
-            DataManager.Instance.SuspendEvent();
-            harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
-            using (var image = new Bitmap(800, 480))
-            using (var writer = new IO01_NameCardFileWriter(null))
-            {
-                using (Graphics g = Graphics.FromImage(image))
-                {
-                    g.Clear(Color.Red);
-                }
-                writer.WriteFrontImage(card, image);
-                writer.Flush();
-            }
-            DataManager.Instance.ResumeEvent();
-            return card;
+            return harness.StoreCard(box, name, Color.Red);
         }
 
         /// <summary>名刺の表面画像が StoreCard で書いた赤一色の画像であることを確かめる</summary>

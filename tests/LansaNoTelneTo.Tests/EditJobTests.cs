@@ -119,46 +119,20 @@ namespace LansaNo.TelneTo.Tests
         }
 
         /// <summary>
-        /// 開いているフォルダーの現在のボックスに、画像の取り込み (FN34) と同じく FN10 と表面画像の書き込みで名刺を入れる。
+        /// 開いているフォルダーの現在のボックスに、画像の取り込み (FN34) と同じく名刺を入れる。
         /// </summary>
         private static NameCardData StoreCard(ProgramHarness harness, string companyName, string name, int starMark, params string[] bookmarkNames)
         {
-            DataManager dataManager = DataManager.Instance;
-            BoxData box = dataManager.BoxTable.Current;
-            NameCardData card = new NameCardData
+            BoxData box = DataManager.Instance.BoxTable.Current;
+            return harness.StoreCard(box, name, Color.Black, card =>
             {
-                SerialNumber = dataManager.SerialPasswordData.SerialNumber,
-                MemoNumber = -1,
-                BookingDate = DateTime.Now,
-                ViewHistoryDate = DateTime.MinValue,
-                FileName = null,
-                BoxData = box,
-                CompanyName = companyName,
-                Name = name,
-                StarMark = starMark,
-            };
-            foreach (string bookmarkName in bookmarkNames)
-            {
-                card.Bookmark.Add(new BookmarkData { Name = bookmarkName, BookmarkId = -1, BoxData = box });
-            }
-            // 取り込みと同じく、画像まで書いてから一覧に通知する
-            dataManager.SuspendEvent();
-            try
-            {
-                harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
-                using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(null))
-                using (Bitmap image = new Bitmap(910, 550))
+                card.CompanyName = companyName;
+                card.StarMark = starMark;
+                foreach (string bookmarkName in bookmarkNames)
                 {
-                    writer.WriteFrontImage(card, image);
-                    writer.Flush();
+                    card.Bookmark.Add(new BookmarkData { Name = bookmarkName, BookmarkId = -1, BoxData = box });
                 }
-            }
-            finally
-            {
-                dataManager.ResumeEvent();
-            }
-            Application.DoEvents();
-            return card;
+            });
         }
 
         private static int RowOf(ProgramHarness harness, NameCardData card)

@@ -221,25 +221,16 @@ namespace LansaNo.TelneTo.Tests
         }
 
         /// <summary>
-        /// 本体が名刺を登録するとおりに (FN10 で登録し、一時ファイルに表面画像を書く) 名刺を１枚加える
+        /// 本体が名刺を登録するとおりに名刺を１枚加える
         /// </summary>
         private static void AddCard(ProgramHarness harness, BoxData box, string company, string companyKana, string name)
         {
-            var card = new NameCardData();
-            // 新しい名刺の画像は一時ファイルにある (FileName が null)
-            card.FileName = null;
-            card.BoxData = box;
-            card.CompanyName = company;
-            card.CompanyNameKana = companyKana;
-            card.Name = name;
-            card.BookingDate = new DateTime(2024, 4, 1, 10, 0, 0);
-            harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
-            using (var writer = new IO01_NameCardFileWriter(null))
-            using (var image = new Bitmap(910, 550))
+            harness.StoreCard(box, name, Color.Black, card =>
             {
-                writer.WriteFrontImage(card, image);
-                writer.Flush();
-            }
+                card.CompanyName = company;
+                card.CompanyNameKana = companyKana;
+                card.BookingDate = new DateTime(2024, 4, 1, 10, 0, 0);
+            });
         }
 
         /// <summary>ラジオボタンを選び、ボタンを押す (押せなければ画面をキャンセルで閉じる)</summary>

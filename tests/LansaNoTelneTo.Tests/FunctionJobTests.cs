@@ -153,28 +153,7 @@ namespace LansaNo.TelneTo.Tests
         /// <summary>表面画像 (白) のある名刺を現在のボックスに追加して選択する</summary>
         private static NameCardData AddCard(ProgramHarness harness, string companyName, string name)
         {
-            DataManager dataManager = DataManager.Instance;
-            NameCardData card = new NameCardData();
-            card.CompanyName = companyName;
-            card.Name = name;
-            card.BoxData = dataManager.BoxTable.Current;
-            card.SerialNumber = dataManager.SerialPasswordData.SerialNumber;
-            card.MemoNumber = -1;
-            card.FileName = null;
-            // 画像を書くまで一覧の表示を更新しない
-            dataManager.SuspendEvent();
-            harness.Assert(new FN10_StoreNameCardFileFunction().Execute(harness.MainForm, card));
-            using (Bitmap bitmap = new Bitmap(910, 550))
-            using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(null))
-            {
-                using (Graphics g = Graphics.FromImage(bitmap))
-                {
-                    g.Clear(Color.White);
-                }
-                writer.WriteFrontImage(card, bitmap);
-                writer.Flush();
-            }
-            dataManager.ResumeEvent();
+            NameCardData card = harness.StoreCard(DataManager.Instance.BoxTable.Current, name, Color.White, c => c.CompanyName = companyName);
             harness.MainForm.Current = card;
             Assert.Same(card, harness.MainForm.Current);
             return card;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Function;
+using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.Stubs.ScannerDevice;
 
 namespace LansaNo.TelneTo.Tests
@@ -64,6 +66,47 @@ namespace LansaNo.TelneTo.Tests
             NameCardFolderWriter.Create(folder, serial, boxNames);
             Assert(new FN03_OpenNameCardFileFunction().Execute(this.MainForm, folder, serial));
             return folder;
+        }
+
+        /// <summary>
+        /// 取り込み (FN34) と同じく、名刺を FN10 でボックスに入れ、単色の表面画像を一時DBに書いてから一覧に通知する。
+        /// </summary>
+        public NameCardData StoreCard(BoxData box, string name, Color front, Action<NameCardData> fill = null)
+        {
+            DataManager dataManager = DataManager.Instance;
+            NameCardData card = new NameCardData();
+            card.SerialNumber = dataManager.SerialPasswordData.SerialNumber;
+            card.MemoNumber = -1;
+            card.BookingDate = DateTime.Now;
+            card.ViewHistoryDate = DateTime.MinValue;
+            card.FileName = null;
+            card.BoxData = box;
+            card.Name = name;
+            if (fill != null)
+            {
+                fill(card);
+            }
+            dataManager.SuspendEvent();
+            try
+            {
+                this.Assert(new FN10_StoreNameCardFileFunction().Execute(mainForm, card));
+                using (var image = new Bitmap(910, 550))
+                using (var writer = new IO01_NameCardFileWriter(null))
+                {
+                    using (Graphics g = Graphics.FromImage(image))
+                    {
+                        g.Clear(front);
+                    }
+                    writer.WriteFrontImage(card, image);
+                    writer.Flush();
+                }
+            }
+            finally
+            {
+                dataManager.ResumeEvent();
+            }
+            Application.DoEvents();
+            return card;
         }
 
         /// <summary>機能の結果が Success であることを確かめる</summary>

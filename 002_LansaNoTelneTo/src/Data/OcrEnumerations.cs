@@ -5,8 +5,6 @@ namespace LansaNo.TelneTo.Data
     /// </summary>
     public enum OcrMethodType
     {
-        /// <summary>読み取らない</summary>
-        None = 0,
         /// <summary>文字認識で読み取る</summary>
         Ocr = 1
     }

@@ -139,6 +139,46 @@ namespace LansaNo.TelneTo.Tests
             }
         }
 
+        [Fact]
+        public void TabsListMyCardsOrOtherCards()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0005", "ボックス1");
+                BoxData box = DataManager.Instance.BoxTable.Current;
+                harness.StoreCard(box, "自分", Color.Red, card => card.MyCardMark = 1);
+                StoreCard(harness, box, "他人");
+                DataGridView list = GetField<DataGridView>(harness.MainForm, "listDataGridView");
+
+                // 表示中のタブをもう一度押しても変わらない
+                harness.Click("tabMyRadioButton");
+                Assert.Equal(new[] { "自分" }, CardNames(list));
+                harness.Click("tabMyRadioButton");
+                Assert.Equal(new[] { "自分" }, CardNames(list));
+                harness.Click("tabOtherRadioButton");
+                Assert.Equal(new[] { "他人" }, CardNames(list));
+            }
+        }
+
+        [Fact]
+        public void CardDroppedOnMyTabLosesItsWarehouseMark()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0006", "ボックス1");
+                NameCardData card = harness.StoreCard(DataManager.Instance.BoxTable.Current, "山田太郎", Color.Red, c => c.WarehouseMark = 1);
+
+                // 一覧からＭｙ名刺のタブへドロップする。MQ16 (倉庫設定を削除) には Yes で答える
+                RadioButton tab = GetField<RadioButton>(harness.MainForm, "tabMyRadioButton");
+                var drop = new DragEventArgs(new DataObject(new List<NameCardData> { card }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
+                typeof(UI01_MainForm).GetMethod("tabRadioButton_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(harness.MainForm, new object[] { tab, drop });
+
+                Assert.Contains(harness.Messages, m => m.Contains("倉庫設定"));
+                Assert.Equal(1, card.MyCardMark);
+                Assert.Equal(0, card.WarehouseMark);
+            }
+        }
+
         /// <summary>取り込みと同じく名刺をボックスに入れる (表面画像は赤一色)</summary>
         private static NameCardData StoreCard(ProgramHarness harness, BoxData box, string name)
         {

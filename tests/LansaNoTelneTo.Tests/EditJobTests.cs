@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using LansaNo.TelneTo.Common.Settings;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Forms.Constants;
@@ -115,6 +116,46 @@ namespace LansaNo.TelneTo.Tests
                 harness.Assert(new FN18_UndoFunction().Execute(harness.MainForm));
                 Assert.Equal(new[] { "得意先" }, card.UsingBookmark.Select(b => b.Name));
                 Assert.DoesNotContain(DataManager.Instance.BookmarkTable.UsingList, b => b.Name == "新規");
+            }
+        }
+
+        [Fact]
+        public void TypingInACellIsHeldToTheColumnsLimit()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = StoreCard(harness, "", "山田太郎", 0);
+                DataGridView grid = harness.MainForm.ListDataGridView;
+                grid.CurrentCell = grid["companyNameColumn", RowOf(harness, card)];
+
+                // 半角で60文字打つと全角になり、会社名の上限 48 バイト (24文字) で止まる
+                Assert.True(grid.BeginEdit(true));
+                ProgramHarness.TypeText(grid.EditingControl, new string('a', 60));
+                grid.EndEdit();
+
+                Assert.Equal(new string('ａ', 24), card.CompanyName);
+            }
+        }
+
+        [Fact]
+        public void FrozenColumnIsUnfrozenByTheSameMenuItem()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = StoreCard(harness, "アルファ商事", "山田太郎", 0);
+                DataGridView grid = harness.MainForm.ListDataGridView;
+                harness.Activate();
+                grid.CurrentCell = grid["nameColumn", RowOf(harness, card)];
+
+                // 表示 > 列の固定 で氏名の左の列を固定し、もう一度選ぶ (列の固定の解除) とどの列も固定されていない
+                harness.Click("frozenColumnToolStripMenuItem");
+                Assert.True(grid.Columns["companyNameKanaColumn"].Frozen);
+                harness.Click("frozenColumnToolStripMenuItem");
+
+                Assert.Equal(-1, UserSettings.FrozenColumnIndex);
+                Assert.DoesNotContain(grid.Columns.Cast<DataGridViewColumn>(), column => column.Frozen);
             }
         }
 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.Constants;
@@ -88,6 +89,62 @@ namespace LansaNo.TelneTo.Tests
         }
 
         [Fact]
+        public void UndoAndRedoByShortcutKeys()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = AddCard(harness, "株式会社テスト", "山田太郎");
+                harness.Assert(new FN33_BoxFunction().CreateBox(harness.MainForm));
+                DataGridView grid = harness.MainForm.ListDataGridView;
+                harness.Activate();
+                grid.Focus();
+                grid.CurrentCell = grid["companyNameColumn", 0];
+
+                // 一覧で Ctrl+Z (元に戻す)、Ctrl+Y (繰り返し)
+                PressKey(grid, Keys.Control | Keys.Z);
+                Assert.Single(DataManager.Instance.BoxTable.UsingList);
+                PressKey(grid, Keys.Control | Keys.Y);
+                Assert.Equal(2, DataManager.Instance.BoxTable.UsingList.Count);
+
+                // Ctrl+C (コピー)。キーを離しても編集は始まらず、コピーした内容は残る
+                PressKey(grid, Keys.Control | Keys.C);
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { Message.Create(grid.Handle, 0x0101, (IntPtr)Keys.C, IntPtr.Zero) });
+                Assert.False(grid.IsCurrentCellInEditMode);
+                Assert.Contains("株式会社テスト", Clipboard.GetText());
+            }
+        }
+
+        [Fact]
+        public void BatchImageChangeKeepsTheChangeOnOk()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = AddCard(harness, "株式会社テスト", "山田太郎");
+                string imageFile = WriteBlueImage();
+                // UI27 で画像を名刺の表面にドロップしたときの処理をして、OK を押す
+                harness.OnDialog = form => form.BeginInvoke((Action)(() =>
+                {
+                    form.GetType().GetMethod("SwapImageProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { imageFile, false });
+                    ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+                }));
+
+                // 画像ファイルをメイン画面にドロップしたときと同じく、ファイルを渡して一括変更を開く
+                harness.Assert(new FN27_SwapImageFunction().Execute(harness.MainForm, new[] { imageFile }));
+
+                Assert.True(card.IsDeleted);
+                using (Bitmap front = ReadFrontImage(DataManager.Instance.NameCardTable.UsingList.Single()))
+                {
+                    AssertColor(Color.FromArgb(0, 0, 191), front.GetPixel(400, 240));
+                }
+                harness.Assert(new FN18_UndoFunction().Execute(harness.MainForm));
+                Assert.Same(card, DataManager.Instance.NameCardTable.UsingList.Single());
+            }
+        }
+
+        [Fact]
         public void CreateSurfaceImageOnCurrentCard()
         {
             using (var harness = new ProgramHarness())
@@ -122,15 +179,7 @@ namespace LansaNo.TelneTo.Tests
             {
                 harness.OpenNewFolder("SN0001", "ボックス1");
                 NameCardData card = AddCard(harness, "株式会社テスト", "山田太郎");
-                string imageFile = Path.Combine(TestEnvironment.NewFolder(), "front.png");
-                using (Bitmap bitmap = new Bitmap(300, 180))
-                {
-                    using (Graphics g = Graphics.FromImage(bitmap))
-                    {
-                        g.Clear(Color.FromArgb(0, 0, 191));
-                    }
-                    bitmap.Save(imageFile, ImageFormat.Png);
-                }
+                string imageFile = WriteBlueImage();
                 // ファイル選択画面 (Mono の OpenFileDialog) でファイル名を入れて「開く」
                 harness.OnDialog = form =>
                 {
@@ -157,6 +206,28 @@ namespace LansaNo.TelneTo.Tests
             harness.MainForm.Current = card;
             Assert.Same(card, harness.MainForm.Current);
             return card;
+        }
+
+        /// <summary>青一色の画像ファイルを作る</summary>
+        private static string WriteBlueImage()
+        {
+            string imageFile = Path.Combine(TestEnvironment.NewFolder(), "front.png");
+            using (Bitmap bitmap = new Bitmap(300, 180))
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.FromArgb(0, 0, 191));
+                }
+                bitmap.Save(imageFile, ImageFormat.Png);
+            }
+            return imageFile;
+        }
+
+        /// <summary>キーを押したときと同じく、コントロールから画面へキーを渡す</summary>
+        private static void PressKey(Control control, Keys keys)
+        {
+            typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { Message.Create(control.Handle, 0x0100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys });
         }
 
         /// <summary>上限チェックに渡す名刺 (他人の名刺・マイ名刺の枚数、別々のしおりの数)</summary>

@@ -1,10 +1,12 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Data.Constants;
 using LansaNo.TelneTo.Forms;
+using LansaNo.TelneTo.Forms.Controls;
 using LansaNo.TelneTo.Function;
 using Xunit;
 
@@ -105,6 +107,28 @@ namespace LansaNo.TelneTo.Tests
                 Assert.Equal("山田太郎", cards[1].Name);
                 Assert.Equal("株式会社テスト商事", cards[1].CompanyName);
                 Assert.Equal("営業部", cards[1].Department);
+            }
+        }
+
+        [Fact]
+        public void CsvImport_AcceptsBoxRenamedInBoxList()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス１");
+                var boxControl = (BoxControl)typeof(UI01_MainForm).GetField("boxControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(harness.MainForm);
+                DataGridView grid = boxControl.Controls.OfType<DataGridView>().Single();
+
+                // ボックス名を半角で打って変える
+                boxControl.EditBoxName();
+                grid.EditingControl.Text = "";
+                ProgramHarness.TypeText(grid.EditingControl, "Box1");
+                grid.EndEdit();
+                Assert.Equal("Ｂｏｘ１", DataManager.Instance.BoxTable.Current.Name);
+
+                AnswerWizard(harness, WritePitrecCsv(), "addToCurrentRadioButton");
+                harness.Assert(new FN29_ImportFunction().Execute(harness.MainForm));
+                Assert.Equal(2, DataManager.Instance.NameCardTable.UsingList.Count(c => c.BoxName == "Ｂｏｘ１"));
             }
         }
 

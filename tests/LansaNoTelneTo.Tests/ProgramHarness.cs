@@ -4,12 +4,15 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Function;
 using LansaNo.TelneTo.IO;
 using LansaNo.TelneTo.Stubs.ScannerDevice;
+using Timer = System.Windows.Forms.Timer;
 
 namespace LansaNo.TelneTo.Tests
 {
@@ -108,6 +111,84 @@ namespace LansaNo.TelneTo.Tests
             Application.DoEvents();
             return card;
         }
+
+        /// <summary>
+        /// メイン画面をアクティブにしてから、メイン画面のメニュー項目・ボタン (フィールド名) をクリックする。
+        /// メニューの多くはアクティブな画面でだけ使え、項目の使用可否はメニューを開いたときに決まるため、
+        /// メニュー項目は利用者と同じくメニューを順に開いてからクリックする。
+        /// </summary>
+        public void Click(string name)
+        {
+            this.Activate();
+            object item = typeof(UI01_MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
+            var menuBar = (MenuStrip)typeof(UI01_MainForm).GetField("menuBarMenuStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
+            foreach (ToolStripMenuItem menu in MenuPath(menuBar.Items, item) ?? new List<ToolStripMenuItem>())
+            {
+                menu.ShowDropDown();
+            }
+            item.GetType().GetMethod("PerformClick", Type.EmptyTypes).Invoke(item, null);
+            Application.DoEvents();
+        }
+
+        /// <summary>メニュー項目までに開くメニュー (メニューの項目でなければ null)</summary>
+        private static List<ToolStripMenuItem> MenuPath(ToolStripItemCollection items, object target)
+        {
+            foreach (ToolStripMenuItem menu in items.OfType<ToolStripMenuItem>())
+            {
+                List<ToolStripMenuItem> path = menu == target ? new List<ToolStripMenuItem>() : menu.HasDropDownItems ? MenuPath(menu.DropDownItems, target) : null;
+                if (path != null)
+                {
+                    if (menu != target)
+                    {
+                        path.Insert(0, menu);
+                    }
+                    return path;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// メイン画面をアクティブにする。ウィンドウマネージャの無い Xvfb では、ウィンドウマネージャの代わりに X の入力フォーカスを渡す。
+        /// </summary>
+        public void Activate()
+        {
+            if (display == IntPtr.Zero)
+            {
+                display = XOpenDisplay(IntPtr.Zero);
+            }
+            XSetInputFocus(display, mainForm.Handle, 2, IntPtr.Zero);
+            XFlush(display);
+            for (int i = 0; i < 200 && Form.ActiveForm != mainForm; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Xunit.Assert.Same(mainForm, Form.ActiveForm);
+        }
+
+        /// <summary>
+        /// キーボードで打ったときと同じく、文字を1つずつ WM_CHAR で編集コントロールに送る。
+        /// </summary>
+        public static void TypeText(Control editor, string text)
+        {
+            MethodInfo wndProc = editor.GetType().GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char ch in text)
+            {
+                wndProc.Invoke(editor, new object[] { Message.Create(editor.Handle, 0x0102, (IntPtr)ch, IntPtr.Zero) });
+            }
+        }
+
+        private static IntPtr display;
+
+        [DllImport("libX11")]
+        private static extern IntPtr XOpenDisplay(IntPtr displayName);
+
+        [DllImport("libX11")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+        [DllImport("libX11")]
+        private static extern int XFlush(IntPtr display);
 
         /// <summary>機能の結果が Success であることを確かめる</summary>
         public void Assert(FunctionResult result)

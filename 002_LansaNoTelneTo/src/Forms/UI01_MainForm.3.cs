@@ -81,10 +81,13 @@ namespace LansaNo.TelneTo.Forms
             try
             {
                 RadioButton radioButton = sender as RadioButton;
-                // Clicks on a disabled or already-checked tab are ignored, which avoids re-running
-                // the filter.
-                if (radioButton != null&&radioButton.Enabled&&!radioButton.Checked)
+                // Clicks on a disabled tab, or on the tab whose cards are already listed, do not
+                // re-run the filter. Which tab is listed is read from the filter, not from Checked,
+                // because Mono's RadioButton changes Checked before Click even with AutoCheck off.
+                if (radioButton != null&&radioButton.Enabled)
                 {
+                    bool isListed = (radioButton == tabMyRadioButton) == DataManager.Instance.FilterConditionData.MyNameCardFlag;
+
                     // Both tabs are unchecked explicitly before the clicked one is checked, so
                     // exactly one tab ends up checked.
                     tabOtherRadioButton.Checked = false;
@@ -94,7 +97,10 @@ namespace LansaNo.TelneTo.Forms
                     RefreshTab(tabOtherRadioButton);
                     RefreshTab(tabMyRadioButton);
 
-                    new FN23_FilteringNameCardFunction().Execute(this, FilterType.MyNameCard);
+                    if (!isListed)
+                    {
+                        new FN23_FilteringNameCardFunction().Execute(this, FilterType.MyNameCard);
+                    }
                 }
             }
             catch (Exception ex)
@@ -249,6 +255,7 @@ namespace LansaNo.TelneTo.Forms
                     cardData.StarMark = 0;
                     cardData.MyCardDisplayNumber = 0;
                     cardData.MyCardMark = myCardMark;
+                    cardData.WarehouseMark = 0;
 
                     cardData.Checked = false;
                 }

@@ -535,6 +535,31 @@ namespace LansaNo.TelneTo.Forms
                             return true;
                         }
                     }
+
+                    // メニューのショートカットキー (Ctrl+Z など)。Mono はメニューの DropDown に設定した
+                    // ContextMenuStrip の項目のショートカットキーを画面に届けないため、Windows と同じく
+                    // 使用可能なメニューの項目から探して実行する
+                    Queue<ToolStripItem> menuItems = new Queue<ToolStripItem>();
+                    foreach (ToolStripItem item in this.menuBarMenuStrip.Items)
+                    {
+                        menuItems.Enqueue(item);
+                    }
+                    while (menuItems.Count > 0)
+                    {
+                        ToolStripMenuItem menuItem = menuItems.Dequeue() as ToolStripMenuItem;
+                        if (menuItem != null && menuItem.HasDropDownItems)
+                        {
+                            foreach (ToolStripItem item in menuItem.DropDownItems)
+                            {
+                                menuItems.Enqueue(item);
+                            }
+                        }
+                        else if (menuItem != null && menuItem.Enabled && menuItem.ShortcutKeys == keyData)
+                        {
+                            menuItem.PerformClick();
+                            return true;
+                        }
+                    }
                 }
 
                 return base.ProcessCmdKey(ref msg, keyData);

@@ -219,8 +219,6 @@ namespace LansaNo.TelneTo.Forms
 			for (int i = 0; i < listDataGridView.Columns.Count; i++)
 			{
 				listDataGridView.Columns[i].Frozen = false;
-
-				if (listDataGridView.Columns[i].Visible) { break; }
 			}
 
 			//固定指定がある場合

@@ -152,7 +152,6 @@ namespace LansaNo.TelneTo.Forms
 			// okButton
 			// 
 			this.okButton.Anchor = System.Windows.Forms.AnchorStyles.Top;
-			this.okButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.okButton.Location = new System.Drawing.Point(386, 14);
 			this.okButton.Name = "okButton";
 			this.okButton.Size = new System.Drawing.Size(100, 23);

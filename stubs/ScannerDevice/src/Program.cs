@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using LansaNo.TelneTo.Data;
+using LansaNo.TelneTo.Function.Common;
 using LansaNo.TelneTo.IO.Common;
 
 namespace LansaNo.TelneTo.Stubs.ScannerDevice
@@ -37,7 +38,8 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
 
   <フォルダ>      作成する名刺フォルダ (無ければ作成します。設定ファイルが既にある場合はエラー)
   <シリアル番号>  装置のシリアル番号
-  <ボックス名>    作成するボックス (この順に表示され、先頭がカレントになります。同じ名前は指定できません)
+  <ボックス名>    作成するボックス (この順に表示され、先頭がカレントになります。同じ名前は指定できません。
+                  本体と同じく全角にし、使えない文字は「？」にします)
   --shots         指定したボックスの連続撮影データを PcContiPictData に作成します (繰り返し指定できます)
                   画像ファイル1つにつき {シリアル番号}_{ボックスID}_{撮影番号}_img.jpeg (800×480)、
                   _1th.jpeg (480×288)、_6th.jpeg (240×144) を暗号化して書き込みます。
@@ -49,7 +51,7 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
   budb/budb.db                            バックアップ管理ファイル (既にある場合はそのまま)
 
 例:
-  mono ScannerDevice.exe /tmp/x/PITREC2 SN0001 ボックス1 ボックス2 --shots ボックス1 a.jpg b.png";
+  mono ScannerDevice.exe /tmp/x/PITREC2 SN0001 ボックス１ ボックス２ --shots ボックス１ a.jpg b.png";
 
         #endregion
 
@@ -137,11 +139,11 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
             while (index < args.Length && args[index] != ShotsOption)
             {
                 // ボックス名称は重複できない(FolSet.NameはUNIQUE)
-                if (boxNames.Contains(args[index]))
+                if (boxNames.Contains(ToBoxName(args[index])))
                 {
                     return false;
                 }
-                boxNames.Add(args[index]);
+                boxNames.Add(ToBoxName(args[index]));
                 index++;
             }
 
@@ -149,11 +151,11 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
             {
                 // --shots <ボックス名> <画像ファイル>...
                 index++;
-                if (index >= args.Length || args[index] == ShotsOption || !boxNames.Contains(args[index]))
+                if (index >= args.Length || args[index] == ShotsOption || !boxNames.Contains(ToBoxName(args[index])))
                 {
                     return false;
                 }
-                KeyValuePair<string, List<string>> shot = new KeyValuePair<string, List<string>>(args[index], new List<string>());
+                KeyValuePair<string, List<string>> shot = new KeyValuePair<string, List<string>>(ToBoxName(args[index]), new List<string>());
                 index++;
                 while (index < args.Length && args[index] != ShotsOption)
                 {
@@ -172,6 +174,16 @@ namespace LansaNo.TelneTo.Stubs.ScannerDevice
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// ボックス名称を、本体がCSVなどから取り込むときと同じく全角にし、使えない文字を「？」にします。
+        /// </summary>
+        /// <param name="name">引数のボックス名称</param>
+        /// <returns>ボックス名称</returns>
+        private static string ToBoxName(string name)
+        {
+            return StringUtility.ReplaceAcceptTextOnly(StringUtility.ConvertToFullWidth(name), '？');
         }
 
         #endregion

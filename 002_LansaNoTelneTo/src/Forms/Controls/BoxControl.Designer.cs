@@ -33,7 +33,7 @@ namespace LansaNo.TelneTo.Forms.Controls
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.boxDataGridView = new LansaNo.TelneTo.Forms.Controls.IgnoreEnterDataGridView();
             this.iconColumn = new System.Windows.Forms.DataGridViewImageColumn();
-            this.nameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.nameColumn = new LansaNo.TelneTo.Forms.Controls.ShiftJisTextBoxColumn();
             this.cardCountColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.boxDataGridView)).BeginInit();
             this.SuspendLayout();
@@ -99,10 +99,13 @@ namespace LansaNo.TelneTo.Forms.Controls
             // 
             // nameColumn
             // 
+            this.nameColumn.AcceptKeys = LansaNo.TelneTo.Forms.Controls.AcceptKeys.Pitrec;
             this.nameColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.nameColumn.DisplayLineCount = 1;
             this.nameColumn.HeaderText = "ボックス";
             this.nameColumn.Name = "nameColumn";
             this.nameColumn.ReadOnly = true;
+            this.nameColumn.ShiftJisMaxLength = LansaNo.TelneTo.Data.Constants.CommonConstants.BoxNameLength;
             this.nameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // cardCountColumn
@@ -129,7 +132,7 @@ namespace LansaNo.TelneTo.Forms.Controls
 
         private LansaNo.TelneTo.Forms.Controls.IgnoreEnterDataGridView boxDataGridView;
         private System.Windows.Forms.DataGridViewImageColumn iconColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn nameColumn;
+        private LansaNo.TelneTo.Forms.Controls.ShiftJisTextBoxColumn nameColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn cardCountColumn;
     }
 }

@@ -16,7 +16,12 @@ namespace LansaNo.TelneTo.Forms.Controls
         /// <param name="dataGridViewCellStyle">初期化されたコントロールのスタイルを定義する <see cref="T:System.Windows.Forms.DataGridViewCellStyle"/>。</param>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono の DataGridViewTextBoxCell は編集コントロールをテキストボックスに差し替えるため、
+            // Mono では基底を呼ばない (編集コントロールの追加と値の設定は Mono の BeginEdit が行う)
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            }
 
             CalendarEditingControl ctrl = this.DataGridView.EditingControl as CalendarEditingControl;
             if (ctrl == null)
@@ -43,6 +48,16 @@ namespace LansaNo.TelneTo.Forms.Controls
             // 値を設定しただけでは変更扱いにしない
             ctrl.Value = cellDateTime;
             ctrl.EditingControlValueChanged = false;
+        }
+
+        /// <summary>
+        /// キーで編集を始めるかどうかを取得します。Windows と同じく、Ctrl や Alt を押しながらのキーでは編集を始めません。
+        /// </summary>
+        /// <param name="e">押されたキー</param>
+        /// <returns>編集を始める場合は true</returns>
+        public override bool KeyEntersEditMode(KeyEventArgs e)
+        {
+            return !e.Control && !e.Alt && base.KeyEntersEditMode(e);
         }
 
         /// <summary>

@@ -98,6 +98,21 @@ namespace LansaNo.TelneTo.Forms.Controls
             return base.ProcessDataGridViewKey(e);
         }
 
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            // Mono の DataGridView はキーを離したとき (WM_KEYUP) にもセルの KeyEntersEditMode を見て
+            // 編集を始めるため、Ctrl+C などのショートカットキーの後に編集が始まる。Windows と同じく、
+            // 編集中でなければキーを離したときは KeyUp イベントだけを発生させる
+            if (m.Msg == 0x0101 && !IsCurrentCellInEditMode && Type.GetType("Mono.Runtime") != null)
+            {
+                KeyEventArgs e = new KeyEventArgs((Keys)m.WParam.ToInt32() | ModifierKeys);
+                OnKeyUp(e);
+                return e.Handled;
+            }
+
+            return base.ProcessKeyEventArgs(ref m);
+        }
+
         protected override void OnImeModeChanged(EventArgs e)
         {
             base.OnImeModeChanged(e);

@@ -28,7 +28,17 @@ namespace LansaNo.TelneTo.Forms.Controls
         /// <param name="dataGridViewCellStyle">初期化されたコントロールのスタイルを定義する <see cref="T:System.Windows.Forms.DataGridViewCellStyle"/>。</param>
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono の DataGridViewTextBoxCell は編集コントロールを自分のテキストボックスに差し替えるため、
+            // Mono では基底を呼ばずに値だけを設定する (編集コントロールの追加は Mono の BeginEdit が行う)
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            }
+            else
+            {
+                ((IDataGridViewEditingControl)this.DataGridView.EditingControl).EditingControlDataGridView = this.DataGridView;
+                this.DataGridView.EditingControl.Text = initialFormattedValue as string;
+            }
 
             ShiftJisTextBoxEditingControl ctrl = this.DataGridView.EditingControl as ShiftJisTextBoxEditingControl;
             ShiftJisTextBoxColumn column = this.OwningColumn as ShiftJisTextBoxColumn;
@@ -40,6 +50,18 @@ namespace LansaNo.TelneTo.Forms.Controls
             ctrl.ShiftJisMaxLength = column.ShiftJisMaxLength;
             ctrl.Multiline = column.DisplayLineCount > 1;
             ctrl.ScrollBars = column.ShowScrollBar ? ScrollBars.Vertical : ScrollBars.None;
+        }
+
+        /// <summary>
+        /// キーで編集を始めるかどうかを取得します。
+        /// Windows と同じく、Ctrl や Alt を押しながらのキー (Ctrl+C などのショートカットキー) では編集を始めません
+        /// (Mono の DataGridViewTextBoxCell は修飾キーを見ないため)。
+        /// </summary>
+        /// <param name="e">押されたキー</param>
+        /// <returns>編集を始める場合は true</returns>
+        public override bool KeyEntersEditMode(KeyEventArgs e)
+        {
+            return !e.Control && !e.Alt && base.KeyEntersEditMode(e);
         }
 
         /// <summary>

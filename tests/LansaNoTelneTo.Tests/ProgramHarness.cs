@@ -193,7 +193,7 @@ namespace LansaNo.TelneTo.Tests
         /// <summary>機能の結果が Success であることを確かめる</summary>
         public void Assert(FunctionResult result)
         {
-            Xunit.Assert.True(result == FunctionResult.Success, "result=" + result + " messages=" + string.Join(" / ", this.Messages) + " log=" + LastError());
+            Xunit.Assert.True(result == FunctionResult.Success, "result=" + result + " messages=" + string.Join(" / ", this.Messages) + " log=" + (result == FunctionResult.Success ? "" : LastError()));
         }
 
         /// <summary>エラーログの最新の1件 (失敗の原因を示すため)</summary>

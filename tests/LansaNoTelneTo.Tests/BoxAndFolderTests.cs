@@ -17,7 +17,8 @@ using Xunit;
 namespace LansaNo.TelneTo.Tests
 {
     /// <summary>
-    /// ボックスの作成・名前の変更・名刺の移動 (BoxControl / FN33)、名刺フォルダの保存と開き直し (FN05 / FN04 / FN03)
+    /// ボックスの作成・名前の変更・名刺の移動 (BoxControl / FN33)、名刺の削除、
+    /// 名刺フォルダの保存・別名で保存・閉じる・開き直し (FN05 / FN04 / FN03)、終了 (FN02)
     /// </summary>
     public class BoxAndFolderTests
     {
@@ -86,6 +87,109 @@ namespace LansaNo.TelneTo.Tests
                 Assert.Equal("03-1234-5678", read.Phone1);
                 Assert.Equal("ボックス1", read.BoxData.Name);
                 AssertRedFrontImage(read);
+            }
+        }
+
+        [Fact]
+        public void ClosingWithoutSavingDropsTheNewBox()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0007", "ボックス1");
+                string[] files = FileList(folder);
+                CreateBox(harness);
+
+                // ファイル > 閉じる。保存の確認 (MQ01) には「いいえ」で答える
+                harness.MessageAnswer = (text, buttons) => text.Contains("変更を保存しますか") ? DialogResult.No : DialogResult.OK;
+                harness.Click("closeToolStripMenuItem");
+
+                Assert.Contains(harness.Messages, m => m.Contains("変更を保存しますか"));
+                Assert.True(string.IsNullOrEmpty(DataManager.Instance.FolderName));
+                Assert.Equal(files, FileList(folder));
+                harness.Assert(new FN03_OpenNameCardFileFunction().Execute(harness.MainForm, folder, "SN0007"));
+                Assert.Equal(new[] { "ボックス1" }, DataManager.Instance.BoxTable.UsingList.Select(box => box.Name));
+            }
+        }
+
+        [Fact]
+        public void SaveAsCopiesTheFolderAndSavesTheChangeInTheCopy()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string source = harness.OpenNewFolder("SN0008", "ボックス1");
+                string[] sourceFiles = FileList(source);
+                BoxData newBox = CreateBox(harness);
+                string target = Path.Combine(TestEnvironment.NewFolder(), "PITREC2");
+                Directory.CreateDirectory(target);
+                harness.OnDialog = form => ProgramHarness.ChooseFolder(form, target);
+
+                // ファイル > 別名で保存。保存先のフォルダ選択画面 (UI05) で PITREC2 を選ぶ
+                harness.Click("saveAsToolStripMenuItem");
+
+                Assert.Equal(target, DataManager.Instance.FolderName);
+                string[] newBoxFiles = FileNameUtility.GetNameCardFileNameList("SN0008", newBox.BoxId.ToString());
+                Assert.All(newBoxFiles, name => Assert.True(File.Exists(Path.Combine(target, name)), "写しに無い: " + name));
+                Assert.All(sourceFiles, name => Assert.True(File.Exists(Path.Combine(target, name)), "写されていない: " + name));
+                Assert.Equal(sourceFiles, FileList(source));
+            }
+        }
+
+        [Fact]
+        public void ExitDeletesTheTemporaryDatabase()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0009", "ボックス1");
+                string temporary = FileNameUtility.GetTemporaryFilePath();
+                Assert.True(File.Exists(temporary));
+                // ファイル > 終了。終了処理 (FN02) の後で閉じるのを取りやめ、共有のメイン画面は残す
+                bool remained = true;
+                FormClosingEventHandler keepOpen = (sender, e) =>
+                {
+                    remained = File.Exists(temporary);
+                    e.Cancel = true;
+                };
+                harness.MainForm.FormClosing += keepOpen;
+                try
+                {
+                    harness.Click("exitToolStripMenuItem");
+                }
+                finally
+                {
+                    harness.MainForm.FormClosing -= keepOpen;
+                    harness.MainForm.DialogResult = DialogResult.None;
+                    // Mono は閉じるのを取りやめても Form.closed を立てたままにし、以後 ActiveForm にならないため戻す
+                    typeof(Form).GetField("closed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(harness.MainForm, false);
+                }
+
+                Assert.False(remained, "一時DBが残った: " + temporary);
+                Assert.True(string.IsNullOrEmpty(DataManager.Instance.FolderName));
+            }
+        }
+
+        [Fact]
+        public void DeletedCardsAreGoneAfterSaving()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0010", "ボックス1");
+                DataGridView list = harness.MainForm.ListDataGridView;
+                NameCardData first = StoreCard(harness, DataManager.Instance.BoxTable.Current, "A");
+                StoreCard(harness, DataManager.Instance.BoxTable.Current, "B");
+                NameCardData third = StoreCard(harness, DataManager.Instance.BoxTable.Current, "C");
+
+                // A と C を選び、編集 > 名刺データの削除 (MQ12 には「はい」)、ファイル > 上書き保存
+                foreach (DataGridViewRow row in list.Rows)
+                {
+                    row.Selected = new[] { first, third }.Contains(harness.MainForm.DataBoundItem(row.Index));
+                }
+                harness.Click("deleteNameCardToolStripMenuItem");
+                harness.Click("overwriteToolStripMenuItem");
+
+                Assert.Contains(harness.Messages, m => m.Contains("選択した名刺を削除しますか"));
+                Assert.Contains(harness.Messages, m => m.Contains("保存しました"));
+                harness.Assert(new FN03_OpenNameCardFileFunction().Execute(harness.MainForm, folder, "SN0010"));
+                Assert.Equal(new[] { "B" }, DataManager.Instance.NameCardTable.UsingList.Select(card => card.Name));
             }
         }
 
@@ -198,6 +302,21 @@ namespace LansaNo.TelneTo.Tests
                     Assert.True(center.R > 200 && center.G < 60 && center.B < 60, "front image color=" + center);
                 }
             }
+        }
+
+        /// <summary>編集 > ボックス > ボックスの作成 (作られたボックスは名前を変えずに確定する)</summary>
+        private static BoxData CreateBox(ProgramHarness harness)
+        {
+            harness.Click("createBoxToolStripMenuItem");
+            BoxControl boxControl = GetField<BoxControl>(harness.MainForm, "boxControl");
+            boxControl.Controls.OfType<DataGridView>().Single().EndEdit();
+            return boxControl.Current;
+        }
+
+        /// <summary>フォルダ内のファイル (サブフォルダも含む、フォルダからの相対パス)</summary>
+        private static string[] FileList(string folder)
+        {
+            return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(file => file.Substring(folder.Length + 1)).OrderBy(name => name).ToArray();
         }
 
         private static T GetField<T>(object target, string name)

@@ -1,10 +1,12 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.TelneTo.Common.Settings;
 using LansaNo.TelneTo.Data;
+using LansaNo.TelneTo.Data.Comparer;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Forms.Constants;
 using LansaNo.TelneTo.Function;
@@ -14,7 +16,7 @@ using Xunit;
 namespace LansaNo.TelneTo.Tests
 {
     /// <summary>
-    /// 名刺の絞り込み・検索・コピー貼り付け・しおりの編集 (FN23 / FN24 / FN21 / FN22 / UI17)
+    /// 名刺の絞り込み・検索・重複設定・コピー貼り付け・会社名の一括編集・しおりの編集・並べ替え (FN23 / FN24 / UI52 / FN21 / FN22 / UI19 / UI17 / UI45)
     /// </summary>
     public class EditJobTests
     {
@@ -51,6 +53,59 @@ namespace LansaNo.TelneTo.Tests
         }
 
         [Fact]
+        public void DuplicateSettingsAreSavedAndUsedByTheDuplicateFilter()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData yamada = StoreCard(harness, "アルファ商事", "山田太郎", 0);
+                NameCardData suzuki = StoreCard(harness, "アルファ商事", "鈴木花子", 0);
+                NameCardData sato = StoreCard(harness, "ベータ工業", "佐藤次郎", 0);
+
+                // 検索 > 重複名刺の設定 で会社名だけにチェックを残して OK
+                harness.OnDialog = form => form.BeginInvoke((Action)(() =>
+                {
+                    var grid = (DataGridView)form.Controls.Find("dataGridView", true)[0];
+                    foreach (DataGridViewRow row in grid.Rows)
+                    {
+                        row.Cells["checkedColumn"].Value = (string)row.Cells["columnNameDataGridViewTextBoxColumn"].Value == "会社名";
+                    }
+                    ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+                }));
+                harness.Click("duplicateCardSettingsToolStripMenuItem2");
+
+                // パスワードファイルの ComSet にすぐ書かれている
+                using (var conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + Path.Combine(folder, "SN0001_Sets.db")))
+                using (var cmd = conn.CreateCommand())
+                {
+                    conn.Open();
+                    cmd.CommandText = "SELECT dc_co || dc_coyomi || dc_name || dc_nameyomi || dc_mail FROM ComSet";
+                    Assert.Equal("10000", Convert.ToString(cmd.ExecuteScalar()));
+                }
+
+                // 重複絞込では、会社名が同じ2枚が重複として残り、別の会社の1枚は隠れる
+                harness.Click("filterDuplicateToolStripButton");
+                Assert.True(yamada.Visible && suzuki.Visible);
+                Assert.False(sato.Visible);
+                Assert.Equal(2, harness.MainForm.ListDataGridView.RowCount);
+            }
+        }
+
+        [Fact]
+        public void DuplicateKeysFollowTheirOwnSettings()
+        {
+            // 氏名読みは「氏名読み」の設定で比べ、「氏名」の設定では比べない
+            var settings = new DuplicateSettingsData { NameKana = 1 };
+            var box = new BoxData();
+            var x = new NameCardData { BoxData = box, Name = "山田太郎", NameKana = "ヤマダタロウ" };
+            var y = new NameCardData { BoxData = box, Name = "山田太郎", NameKana = "ヤマダ" };
+            Assert.NotEqual(0, new DuplicateNameCardDataComparer(settings).Compare(x, y));
+            settings.NameKana = 0;
+            settings.Name = 1;
+            Assert.Equal(0, new DuplicateNameCardDataComparer(settings).Compare(x, y));
+        }
+
+        [Fact]
         public void CopiedCellsPasteOntoAnotherCardAndUndo()
         {
             using (var harness = new ProgramHarness())
@@ -79,6 +134,39 @@ namespace LansaNo.TelneTo.Tests
                 harness.Assert(new FN18_UndoFunction().Execute(harness.MainForm));
                 Assert.Equal("ベータ工業", target.CompanyName);
                 Assert.Equal("鈴木花子", target.Name);
+            }
+        }
+
+        [Fact]
+        public void BulkCompanyNameEditSetsTheSelectedCardsAsOneUndo()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData yamada = StoreCard(harness, "アルファ商事", "山田太郎", 0);
+                NameCardData suzuki = StoreCard(harness, "ベータ工業", "鈴木花子", 0);
+                NameCardData sato = StoreCard(harness, "ガンマ電機", "佐藤次郎", 0);
+                DataGridView grid = harness.MainForm.ListDataGridView;
+                grid.ClearSelection();
+                grid.Rows[RowOf(harness, yamada)].Selected = true;
+                grid.Rows[RowOf(harness, suzuki)].Selected = true;
+
+                // 編集 > 会社名の一括編集 で会社名と読みを入力して OK
+                harness.OnDialog = form => form.BeginInvoke((Action)(() =>
+                {
+                    form.Controls.Find("companyNameTextBox", true)[0].Text = "デルタ物産";
+                    form.Controls.Find("companyNameKanaTextBox", true)[0].Text = "デルタブッサン";
+                    ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+                }));
+                harness.Click("editCompanyNameMenuToolStripMenuItem");
+                Assert.True(new[] { yamada, suzuki }.All(c => c.CompanyName == "デルタ物産" && c.CompanyNameKana == "デルタブッサン"));
+                Assert.Equal("ガンマ電機", sato.CompanyName);
+
+                // 編集 > 元に戻す 1回で2枚とも戻る
+                harness.Click("undoToolStripMenuItem");
+                Assert.Equal("アルファ商事", yamada.CompanyName);
+                Assert.Equal("ベータ工業", suzuki.CompanyName);
+                Assert.Equal("", suzuki.CompanyNameKana);
             }
         }
 
@@ -156,6 +244,32 @@ namespace LansaNo.TelneTo.Tests
 
                 Assert.Equal(-1, UserSettings.FrozenColumnIndex);
                 Assert.DoesNotContain(grid.Columns.Cast<DataGridViewColumn>(), column => column.Frozen);
+            }
+        }
+
+        [Fact]
+        public void SortPopupOrdersTheListByTheChosenColumn()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                StoreCard(harness, "", "イトウ", 0);
+                StoreCard(harness, "", "アベ", 0);
+                StoreCard(harness, "", "ウエダ", 0);
+
+                // 表示 > 並べ替え で「氏名」「降順」を選んで OK
+                harness.OnDialog = form => form.BeginInvoke((Action)(() =>
+                {
+                    var comboBox = (ComboBox)form.Controls.Find("sortColumnComboBox", true)[0];
+                    comboBox.SelectedIndex = comboBox.FindStringExact("氏名");
+                    ((RadioButton)form.Controls.Find("descendingRadioButton", true)[0]).Checked = true;
+                    ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+                }));
+                harness.Click("sortToolStripMenuItem");
+
+                DataGridView grid = harness.MainForm.ListDataGridView;
+                Assert.Equal(new[] { "ウエダ", "イトウ", "アベ" }, Enumerable.Range(0, grid.RowCount).Select(i => harness.MainForm.DataBoundItem(i).Name));
+                Assert.Equal(SortOrder.Descending, grid.Columns["nameColumn"].HeaderCell.SortGlyphDirection);
             }
         }
 

@@ -123,21 +123,8 @@ namespace LansaNo.TelneTo.Tests
                 AddCard(harness, boxes[0], "合同会社例示", "レイジ", "佐藤一郎");
                 AddCard(harness, boxes[1], "有限会社見本", "ミホン", "鈴木花子");
 
-                // バックアップの作成 (UI59 の「バックアップの作成」と同じく FN15 を呼ぶ)。パスワードは設定しない
-                harness.MessageAnswer = (text, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.No : DialogResult.OK;
-                harness.OnDialog = form =>
-                {
-                    if (form is UI63_SelectBackupTypePopup2)
-                    {
-                        Next(form, "boxRadioButton", "okButton");
-                    }
-                    else if (form is UI64_SelectBackupBoxPopup)
-                    {
-                        TickBox(form, "ボックス1");
-                    }
-                };
-                var make = new FN15_SaveBackupDataFileFunction();
-                harness.Assert(make.Execute(harness.MainForm));
+                // バックアップの作成 (UI59 の「バックアップの作成」と同じく FN15 を呼ぶ)
+                BackupMainData backup = MakeBackup(harness, "boxRadioButton");
 
                 string budb = Path.Combine(folder, "budb");
                 using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(budb, "budb.db")))
@@ -156,12 +143,104 @@ namespace LansaNo.TelneTo.Tests
                         Next(form, "addRadioButton", "okButton");
                     }
                 };
-                harness.Assert(new FN11_OpenBackupDataFileFunction().Execute(harness.MainForm, make.BackupMainData));
+                harness.Assert(new FN11_OpenBackupDataFileFunction().Execute(harness.MainForm, backup));
 
                 // 同じ名前のボックスに追加される
                 Assert.Equal(5, DataManager.Instance.NameCardTable.UsingCount);
                 List<NameCardData> inBox1 = DataManager.FindByBoxData(DataManager.Instance.NameCardTable.UsingList, boxes[0]);
                 Assert.Equal(new[] { "佐藤一郎", "佐藤一郎", "山田太郎", "山田太郎" }, inBox1.Select(card => card.Name).OrderBy(name => name, StringComparer.Ordinal));
+            }
+        }
+
+        [Fact]
+        public void BackupList_RenameToTakenNameIsRefused_DeleteRemovesTheBackup()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0001", "ボックス1", "ボックス2");
+                List<BoxData> boxes = DataManager.Instance.BoxTable.UsingList;
+                AddCard(harness, boxes[0], "株式会社テスト商事", "テストショウジ", "山田太郎");
+                AddCard(harness, boxes[1], "有限会社見本", "ミホン", "鈴木花子");
+                BackupMainData boxBackup = MakeBackup(harness, "boxRadioButton");
+                BackupMainData allBackup = MakeBackup(harness, "allRadioButton");
+
+                // 一覧でボックスのバックアップの名前を全データのバックアップの名前に変え (MW57 で断られ、Esc と同じく取り消す)、全データのバックアップを削除する
+                harness.MessageAnswer = (text, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                harness.OnDialog = form => form.BeginInvoke((Action)(() =>
+                {
+                    DataGridView grid = Field<DataGridView>(form, "dataGridView");
+                    SelectBackup(grid, boxBackup);
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = allBackup.BackupName;
+                    grid.EndEdit();
+                    grid.CancelEdit();
+                    grid.EndEdit();
+                    SelectBackup(grid, allBackup);
+                    Field<Button>(form, "deleteButton").PerformClick();
+                    form.Close();
+                }));
+                harness.Click("maintenanceBackupToolStripMenuItem");
+
+                Assert.Contains(harness.Messages, m => m.StartsWith("入力されたバックアップ名称はすでに登録されています。"));
+                Assert.Contains(harness.Messages, m => m.StartsWith("“" + allBackup.BackupName + "”を削除しますか？"));
+                string budb = Path.Combine(folder, "budb");
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(budb, "budb.db")))
+                {
+                    connection.Open();
+                    Assert.Equal(boxBackup.BackupId + "," + boxBackup.BackupName, Query(connection, "select rowid, BackupName from Backup_main"));
+                    Assert.Equal(boxBackup.BackupId + ",ボックス1", Query(connection, "select id, Folder_name from Backup_sub"));
+                }
+                Assert.Empty(Directory.GetFiles(budb, "budb_" + allBackup.BackupId + "_*"));
+                Assert.Equal(5, Directory.GetFiles(budb, "budb_" + boxBackup.BackupId + "_*").Length);
+            }
+        }
+
+        [Fact]
+        public void ExportBackupToPc_ThenImportAddsItBack()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string folder = harness.OpenNewFolder("SN0001", "ボックス1", "ボックス2");
+                List<BoxData> boxes = DataManager.Instance.BoxTable.UsingList;
+                AddCard(harness, boxes[0], "株式会社テスト商事", "テストショウジ", "山田太郎");
+                AddCard(harness, boxes[0], "合同会社例示", "レイジ", "佐藤一郎");
+                BackupMainData backup = MakeBackup(harness, "boxRadioButton");
+                string file = Path.Combine(TestEnvironment.NewFolder(), "pcbackup.npbu");
+
+                // 一覧の「PCに書き出し」と「PCから取り込み」。ファイル画面 (Mono の SaveFileDialog / OpenFileDialog) には同じファイルを答える
+                harness.OnDialog = form =>
+                {
+                    if (form is UI59_MaintenanceBackupDataPopup)
+                    {
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            Field<Button>(form, "exportButton").PerformClick();
+                            Field<Button>(form, "importButton").PerformClick();
+                            form.Close();
+                        }));
+                    }
+                    else if (!(form is UI24_ProgressPopup))
+                    {
+                        form.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        form.Controls.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                    }
+                };
+                harness.Click("maintenanceBackupToolStripMenuItem");
+
+                // 取り込んだバックアップはファイル名を全角にした名前で、名刺の枚数は元と同じ
+                Assert.Empty(harness.Messages);
+                int copyId = backup.BackupId + 1;
+                string budb = Path.Combine(folder, "budb");
+                using (var connection = new SQLiteConnection("Data Source=" + Path.Combine(budb, "budb.db")))
+                {
+                    connection.Open();
+                    Assert.Equal(backup.BackupId + ",2|" + copyId + ",2", Query(connection, "select rowid, CardNum from Backup_main order by rowid"));
+                    Assert.Equal("ｐｃｂａｃｋｕｐ", Query(connection, "select BackupName from Backup_main where rowid = " + copyId));
+                }
+                // ボックスのファイル5つが元と同じ中身で作り直される
+                string[] copies = Directory.GetFiles(budb, "budb_" + copyId + "_*");
+                Assert.Equal(5, copies.Length);
+                Assert.All(copies, copy => Assert.Equal(File.ReadAllBytes(copy.Replace("budb_" + copyId + "_", "budb_" + backup.BackupId + "_")), File.ReadAllBytes(copy)));
             }
         }
 
@@ -220,6 +299,28 @@ namespace LansaNo.TelneTo.Tests
             }
         }
 
+        [Fact]
+        public void VersionInformation_ShowsTheAssemblyVersion()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                string shown = null;
+                harness.OnDialog = form =>
+                {
+                    if (form is UI22_VersionInformationPopup)
+                    {
+                        shown = Field<Label>(form, "versionLabel").Text;
+                        Field<Button>(form, "okButton").PerformClick();
+                    }
+                };
+                harness.Click("versionViewToolStripMenuItem");
+
+                // 本体のアセンブリのバージョンを「メジャー.マイナー」にビルド番号を続けて示す (1.0.0 なら 1.00)
+                Version version = typeof(UI01_MainForm).Assembly.GetName().Version;
+                Assert.Equal(string.Format("Version {0}.{1}{2}", version.Major, version.Minor, version.Build), shown);
+            }
+        }
+
         /// <summary>
         /// 本体が名刺を登録するとおりに名刺を１枚加える
         /// </summary>
@@ -231,6 +332,34 @@ namespace LansaNo.TelneTo.Tests
                 card.CompanyNameKana = companyKana;
                 card.BookingDate = new DateTime(2024, 4, 1, 10, 0, 0);
             });
+        }
+
+        /// <summary>バックアップを FN15 で作る (ボックス選択ならボックス1)。パスワードは設定しない</summary>
+        private static BackupMainData MakeBackup(ProgramHarness harness, string radioButton)
+        {
+            harness.MessageAnswer = (text, buttons) => buttons == MessageBoxButtons.YesNo ? DialogResult.No : DialogResult.OK;
+            harness.OnDialog = form =>
+            {
+                if (form is UI63_SelectBackupTypePopup2)
+                {
+                    Next(form, radioButton, "okButton");
+                }
+                else if (form is UI64_SelectBackupBoxPopup)
+                {
+                    TickBox(form, "ボックス1");
+                }
+            };
+            var make = new FN15_SaveBackupDataFileFunction();
+            harness.Assert(make.Execute(harness.MainForm));
+            harness.Messages.Clear();
+            return make.BackupMainData;
+        }
+
+        /// <summary>UI59 の一覧でバックアップの名前のセルを選ぶ</summary>
+        private static void SelectBackup(DataGridView grid, BackupMainData backup)
+        {
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((BackupMainData)r.DataBoundItem).BackupId == backup.BackupId);
+            grid.CurrentCell = row.Cells["backupNameColumn"];
         }
 
         /// <summary>ラジオボタンを選び、ボタンを押す (押せなければ画面をキャンセルで閉じる)</summary>

@@ -199,6 +199,26 @@ namespace LansaNo.TelneTo.Tests
             }
         }
 
+        [Fact]
+        public void RotateFrontImageAndDeleteBackImageFromEditMenu()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                NameCardData card = harness.StoreCard(DataManager.Instance.BoxTable.Current, "山田太郎", Color.White, c => c.BackImageMark = 1);
+                harness.MainForm.Current = card;
+
+                // 編集 > 名刺画像の回転 > 右90度回転
+                harness.Click("rotateRightToolStripMenuItem");
+                Assert.Equal(90, harness.MainForm.Current.FrontImageAngle);
+
+                // 編集 > 裏面画像の削除 (MQ08 に「はい」)
+                harness.Click("deleteBackImageToolStripMenuItem");
+                Assert.Equal(new[] { "裏面画像を削除しますか？" }, harness.Messages);
+                Assert.Equal(0, harness.MainForm.Current.BackImageMark);
+            }
+        }
+
         /// <summary>表面画像 (白) のある名刺を現在のボックスに追加して選択する</summary>
         private static NameCardData AddCard(ProgramHarness harness, string companyName, string name)
         {

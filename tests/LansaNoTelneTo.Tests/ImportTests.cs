@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,12 +9,13 @@ using LansaNo.TelneTo.Data.Constants;
 using LansaNo.TelneTo.Forms;
 using LansaNo.TelneTo.Forms.Controls;
 using LansaNo.TelneTo.Function;
+using LansaNo.TelneTo.Interchange.V1.IO.Converter;
 using Xunit;
 
 namespace LansaNo.TelneTo.Tests
 {
     /// <summary>
-    /// CSV・Excelファイルからのデータ取り込み (FN29)
+    /// CSV・Excelファイルからのデータ取り込み (FN29)、旧機種 (DNH10) のデータの取り込み (FN31)
     /// </summary>
     public class ImportTests
     {
@@ -87,6 +89,25 @@ namespace LansaNo.TelneTo.Tests
             form.BeginInvoke(new System.Action(button.PerformClick));
         }
 
+        /// <summary>
+        /// 旧機種 (DNH10) の名刺データフォルダを作る。パスワードファイルは鍵0・パスワードなしで、シリアル番号は17バイト目から。
+        /// 名刺ファイル「メモ番号_シリアル番号.nc」は表面画像 (RGB565) の終わりまでの 841,038 バイト。
+        /// </summary>
+        private static string WriteNcFolder(string serial, params string[] names)
+        {
+            string folder = TestEnvironment.NewFolder();
+            byte[] password = new byte[1024];
+            Encoding.ASCII.GetBytes(serial).CopyTo(password, 17);
+            File.WriteAllBytes(Path.Combine(folder, "PITREC_password.nc"), password);
+            for (int i = 0; i < names.Length; i++)
+            {
+                var card = new NameCardData { SerialNumber = serial, MemoNumber = i + 1, CompanyName = "旧機種株式会社", CompanyNameKana = "キュウキシュ", Name = names[i], NameKana = "メイ" };
+                card.BookingDate = new DateTime(2009, 4, 1, 9, 30, 0);
+                File.WriteAllBytes(Path.Combine(folder, string.Format("{0:0000}_{1}.nc", i + 1, serial)), NameCardDataConverterV1.ToByteArray(card, new byte[841038]));
+            }
+            return folder;
+        }
+
         [Fact]
         public void CsvImport_AddsCardsToCurrentBox()
         {
@@ -145,6 +166,34 @@ namespace LansaNo.TelneTo.Tests
                 // ボックス列が空の行は、開いているボックスではなく新しいボックスに入る
                 Assert.Equal(2, DataManager.Instance.BoxTable.UsingList.Count);
                 Assert.All(DataManager.Instance.NameCardTable.UsingList, c => Assert.NotEqual("ボックス１", c.BoxName));
+            }
+        }
+
+        [Fact]
+        public void OldModelImport_AddsNcCardsToCurrentBox()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス１", "ボックス２");
+                BoxData current = DataManager.Instance.BoxTable.Current;
+                string ncFolder = WriteNcFolder("DNH10", "鈴木一郎", "田中次郎");
+                // ファイル > データ取り込み > 旧機種(DNH10)のデータを取り込み で「*.nc」を選び、フォルダを選ぶ
+                harness.OnDialog = form =>
+                {
+                    if (form is UI58_SelectNcOrPbuPopup)
+                    {
+                        ((RadioButton)form.Controls.Find("ncRadioButton", true)[0]).Checked = true;
+                        ((Button)form.Controls.Find("okButton", true)[0]).PerformClick();
+                    }
+                    ProgramHarness.ChooseFolder(form, ncFolder);
+                };
+
+                harness.Click("importOldPitrecToolStripMenuItem");
+
+                var cards = DataManager.Instance.NameCardTable.UsingList;
+                Assert.Equal(new[] { "田中次郎", "鈴木一郎" }, cards.Select(c => c.Name).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.All(cards, c => Assert.Equal("旧機種株式会社", c.CompanyName));
+                Assert.All(cards, c => Assert.Equal(current.Name, c.BoxName));
             }
         }
     }

@@ -179,6 +179,29 @@ namespace LansaNo.TelneTo.Tests
             }
         }
 
+        /// <summary>
+        /// フォルダ選択画面 (Mono の FolderBrowserDialog) で、マイコンピュータからフォルダまでツリーを順に開いて選び、「OK」を押す。
+        /// ツリーの無い画面 (進捗など) には何もしない。
+        /// </summary>
+        public static void ChooseFolder(Form form, string folder)
+        {
+            TreeView tree = form.Controls.OfType<TreeView>().SingleOrDefault();
+            if (tree == null)
+            {
+                return;
+            }
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "My Computer");
+            node.Expand();
+            node = node.Nodes[0];
+            foreach (string name in folder.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                node.Expand();
+                node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            }
+            tree.SelectedNode = node;
+            form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+        }
+
         private static IntPtr display;
 
         [DllImport("libX11")]

@@ -67,9 +67,7 @@ namespace LansaNo.TelneTo.Data.Comparer
                 ret = x.Name.CompareTo(y.Name);
                 if (ret != 0) { return ret; }
             }
-            // Reading kana is tied to the Name setting, not a separate one, so turning Name on
-            // compares both the name and its reading.
-            if (this.duplicateSettingsData.Name == 1)
+            if (this.duplicateSettingsData.NameKana == 1)
             {
                 ret = x.NameKana.CompareTo(y.NameKana);
                 if (ret != 0) { return ret; }

@@ -28,7 +28,7 @@ namespace LansaNo.TelneTo.Tests
             using (var harness = new ProgramHarness())
             {
                 harness.OpenNewFolder("SN0001", "ボックス1", "ボックス2");
-                BoxControl boxControl = GetField<BoxControl>(harness.MainForm, "boxControl");
+                BoxControl boxControl = harness.Field<BoxControl>("boxControl");
                 DataGridView grid = boxControl.Controls.OfType<DataGridView>().Single();
                 BoxData box1 = boxControl.Current;
                 NameCardData card = StoreCard(harness, box1, "山田太郎");
@@ -227,9 +227,9 @@ namespace LansaNo.TelneTo.Tests
             using (var harness = new ProgramHarness())
             {
                 harness.OpenNewFolder("SN0004", "ボックス1", "ボックス2");
-                BoxControl boxControl = GetField<BoxControl>(harness.MainForm, "boxControl");
+                BoxControl boxControl = harness.Field<BoxControl>("boxControl");
                 DataGridView grid = boxControl.Controls.OfType<DataGridView>().Single();
-                DataGridView list = GetField<DataGridView>(harness.MainForm, "listDataGridView");
+                DataGridView list = harness.Field<DataGridView>("listDataGridView");
                 BoxData box2 = DataManager.Instance.BoxTable.GetDataByName("ボックス2");
                 StoreCard(harness, boxControl.Current, "A");
                 StoreCard(harness, box2, "B");
@@ -252,7 +252,7 @@ namespace LansaNo.TelneTo.Tests
                 BoxData box = DataManager.Instance.BoxTable.Current;
                 harness.StoreCard(box, "自分", Color.Red, card => card.MyCardMark = 1);
                 StoreCard(harness, box, "他人");
-                DataGridView list = GetField<DataGridView>(harness.MainForm, "listDataGridView");
+                DataGridView list = harness.Field<DataGridView>("listDataGridView");
 
                 // 表示中のタブをもう一度押しても変わらない
                 harness.Click("tabMyRadioButton");
@@ -273,7 +273,7 @@ namespace LansaNo.TelneTo.Tests
                 NameCardData card = harness.StoreCard(DataManager.Instance.BoxTable.Current, "山田太郎", Color.Red, c => c.WarehouseMark = 1);
 
                 // 一覧からＭｙ名刺のタブへドロップする。MQ16 (倉庫設定を削除) には Yes で答える
-                RadioButton tab = GetField<RadioButton>(harness.MainForm, "tabMyRadioButton");
+                RadioButton tab = harness.Field<RadioButton>("tabMyRadioButton");
                 var drop = new DragEventArgs(new DataObject(new List<NameCardData> { card }), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move);
                 typeof(UI01_MainForm).GetMethod("tabRadioButton_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(harness.MainForm, new object[] { tab, drop });
 
@@ -308,7 +308,7 @@ namespace LansaNo.TelneTo.Tests
         private static BoxData CreateBox(ProgramHarness harness)
         {
             harness.Click("createBoxToolStripMenuItem");
-            BoxControl boxControl = GetField<BoxControl>(harness.MainForm, "boxControl");
+            BoxControl boxControl = harness.Field<BoxControl>("boxControl");
             boxControl.Controls.OfType<DataGridView>().Single().EndEdit();
             return boxControl.Current;
         }
@@ -317,11 +317,6 @@ namespace LansaNo.TelneTo.Tests
         private static string[] FileList(string folder)
         {
             return Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Select(file => file.Substring(folder.Length + 1)).OrderBy(name => name).ToArray();
-        }
-
-        private static T GetField<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
 
         private static int RowOf(DataGridView grid, BoxData box)

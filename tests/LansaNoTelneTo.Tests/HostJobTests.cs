@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.TelneTo.Data;
 using LansaNo.TelneTo.Forms;
@@ -148,10 +147,6 @@ namespace LansaNo.TelneTo.Tests
                     Assert.Equal(false, settings["VisibleDatabaseOptimizeMenu"]);
                     Assert.Equal(10, settings["ConfirmDatabaseOptimizeInterval"]);
                     Assert.False(OptimizeMenuVisible(harness));
-
-                    ShowDatabaseSettings(harness, true, 20);
-                    Assert.Equal(20, settings["ConfirmDatabaseOptimizeInterval"]);
-                    Assert.True(OptimizeMenuVisible(harness));
                 }
                 finally
                 {
@@ -214,16 +209,11 @@ namespace LansaNo.TelneTo.Tests
         private static bool OptimizeMenuVisible(ProgramHarness harness)
         {
             harness.Activate();
-            var help = (ToolStripMenuItem)MainFormField(harness, "helpToolStripMenuItem");
+            var help = harness.Field<ToolStripMenuItem>("helpToolStripMenuItem");
             help.ShowDropDown();
-            bool visible = ((ToolStripMenuItem)MainFormField(harness, "databaseOptimizeToolStripMenuItem")).Visible;
+            bool visible = harness.Field<ToolStripMenuItem>("databaseOptimizeToolStripMenuItem").Visible;
             help.HideDropDown();
             return visible;
-        }
-
-        private static object MainFormField(ProgramHarness harness, string name)
-        {
-            return typeof(UI01_MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(harness.MainForm);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using LansaNo.TelneTo.Data;
@@ -137,7 +136,7 @@ namespace LansaNo.TelneTo.Tests
             using (var harness = new ProgramHarness())
             {
                 harness.OpenNewFolder("SN0001", "ボックス１");
-                var boxControl = (BoxControl)typeof(UI01_MainForm).GetField("boxControl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(harness.MainForm);
+                var boxControl = harness.Field<BoxControl>("boxControl");
                 DataGridView grid = boxControl.Controls.OfType<DataGridView>().Single();
 
                 // ボックス名を半角で打って変える

@@ -120,14 +120,19 @@ namespace LansaNo.TelneTo.Tests
         public void Click(string name)
         {
             this.Activate();
-            object item = typeof(UI01_MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
-            var menuBar = (MenuStrip)typeof(UI01_MainForm).GetField("menuBarMenuStrip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
-            foreach (ToolStripMenuItem menu in MenuPath(menuBar.Items, item) ?? new List<ToolStripMenuItem>())
+            object item = this.Field<object>(name);
+            foreach (ToolStripMenuItem menu in MenuPath(this.Field<MenuStrip>("menuBarMenuStrip").Items, item) ?? new List<ToolStripMenuItem>())
             {
                 menu.ShowDropDown();
             }
             item.GetType().GetMethod("PerformClick", Type.EmptyTypes).Invoke(item, null);
             Application.DoEvents();
+        }
+
+        /// <summary>メイン画面のコントロール (フィールド名)</summary>
+        public T Field<T>(string name)
+        {
+            return (T)typeof(UI01_MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mainForm);
         }
 
         /// <summary>メニュー項目までに開くメニュー (メニューの項目でなければ null)</summary>

@@ -41,6 +41,7 @@ namespace LansaNo.TelneTo.Data
 				// non-deleted box unless one marked Current == 1 is found.
 				if ((current == null) || (current.IsDeleted))
 				{
+					current = null;
 					foreach (BoxData boxData in List)
 					{
 						if (!boxData.IsDeleted)

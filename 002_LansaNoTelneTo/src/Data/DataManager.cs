@@ -649,6 +649,7 @@ namespace LansaNo.TelneTo.Data
                     this.UnlockFolder();
                     return false;
                 }
+                this.isMutexOwned = true;
             }
             catch (System.Exception e)
             {
@@ -669,8 +670,13 @@ namespace LansaNo.TelneTo.Data
             {
                 if (this.mutex != null)
                 {
-                    // Closing the handle without ReleaseMutex; the mutex field is cleared so a
-                    // second unlock does nothing.
+                    // The mutex is released if owned before the handle is closed; the mutex field
+                    // is cleared so a second unlock does nothing.
+                    if (this.isMutexOwned)
+                    {
+                        this.isMutexOwned = false;
+                        this.mutex.ReleaseMutex();
+                    }
                     this.mutex.Close();
                     this.mutex = null;
                 }
@@ -686,5 +692,10 @@ namespace LansaNo.TelneTo.Data
         /// フォルダロック用Mutex
         /// </summary>
         private System.Threading.Mutex mutex;
+
+        /// <summary>
+        /// フォルダロック用Mutexを所有しているかどうか
+        /// </summary>
+        private bool isMutexOwned;
     }
 }

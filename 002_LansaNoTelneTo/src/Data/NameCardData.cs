@@ -2260,7 +2260,7 @@ namespace LansaNo.TelneTo.Data
 
             // 移行編集対象
             // フォルダのコピー
-            this.BoxData = mgr.SearchEditData(obj.BoxData.InternalId) as BoxData;
+            this.BoxData = (obj.BoxData == null) ? null : mgr.SearchEditData(obj.BoxData.InternalId) as BoxData;
 
             // Ｍｙ名刺かどうか[0:非Ｍｙ名刺,1:Ｍｙ名刺]を格納する
             this.MyCardMark = obj.MyCardMark;

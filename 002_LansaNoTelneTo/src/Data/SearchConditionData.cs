@@ -68,9 +68,10 @@ namespace LansaNo.TelneTo.Data
 
         public override object Clone()
         {
-            // MemberwiseClone shares the same list instance, so Add or Clear on the clone also
-            // changes this object.
-            return this.MemberwiseClone();
+            // MemberwiseClone would share the list instance, so the clone gets its own copy of it.
+            SearchConditionData clone = (SearchConditionData)this.MemberwiseClone();
+            clone.list = new List<string>(this.list);
+            return clone;
         }
         #endregion
     }

@@ -115,84 +115,84 @@ namespace LansaNo.TelneTo.Data.View {
             row[2] = data.StarMark;
           }
           // The != comparison here checks string values, not references. A null value in data
-          // differs from any value stored in the row.
-          if ((string)row[3] != data.CompanyName) {
+          // matches a DBNull value stored in the row.
+          if (row[3] as string != data.CompanyName) {
             if (!update) { row.BeginEdit(); update = true; }
             row[3] = data.CompanyName;
           }
-          if ((string)row[4] != data.CompanyNameKana) {
+          if (row[4] as string != data.CompanyNameKana) {
             if (!update) { row.BeginEdit(); update = true; }
             row[4] = data.CompanyNameKana;
           }
-          if ((string)row[5] != data.Name) {
+          if (row[5] as string != data.Name) {
             if (!update) { row.BeginEdit(); update = true; }
             row[5] = data.Name;
           }
-          if ((string)row[6] != data.NameKana) {
+          if (row[6] as string != data.NameKana) {
             if (!update) { row.BeginEdit(); update = true; }
             row[6] = data.NameKana;
           }
-          if ((string)row[7] != data.Department) {
+          if (row[7] as string != data.Department) {
             if (!update) { row.BeginEdit(); update = true; }
             row[7] = data.Department;
           }
-          if ((string)row[8] != data.Title) {
+          if (row[8] as string != data.Title) {
             if (!update) { row.BeginEdit(); update = true; }
             row[8] = data.Title;
           }
-          if ((string)row[9] != data.PostalCode1) {
+          if (row[9] as string != data.PostalCode1) {
             if (!update) { row.BeginEdit(); update = true; }
             row[9] = data.PostalCode1;
           }
-          if ((string)row[10] != data.PostalCode2) {
+          if (row[10] as string != data.PostalCode2) {
             if (!update) { row.BeginEdit(); update = true; }
             row[10] = data.PostalCode2;
           }
-          if ((string)row[11] != data.Address1) {
+          if (row[11] as string != data.Address1) {
             if (!update) { row.BeginEdit(); update = true; }
             row[11] = data.Address1;
           }
-          if ((string)row[12] != data.Address2) {
+          if (row[12] as string != data.Address2) {
             if (!update) { row.BeginEdit(); update = true; }
             row[12] = data.Address2;
           }
-          if ((string)row[13] != data.Phone1) {
+          if (row[13] as string != data.Phone1) {
             if (!update) { row.BeginEdit(); update = true; }
             row[13] = data.Phone1;
           }
-          if ((string)row[14] != data.Phone2) {
+          if (row[14] as string != data.Phone2) {
             if (!update) { row.BeginEdit(); update = true; }
             row[14] = data.Phone2;
           }
-          if ((string)row[15] != data.Phone3) {
+          if (row[15] as string != data.Phone3) {
             if (!update) { row.BeginEdit(); update = true; }
             row[15] = data.Phone3;
           }
-          if ((string)row[16] != data.Fax1) {
+          if (row[16] as string != data.Fax1) {
             if (!update) { row.BeginEdit(); update = true; }
             row[16] = data.Fax1;
           }
-          if ((string)row[17] != data.Fax2) {
+          if (row[17] as string != data.Fax2) {
             if (!update) { row.BeginEdit(); update = true; }
             row[17] = data.Fax2;
           }
-          if ((string)row[18] != data.Fax3) {
+          if (row[18] as string != data.Fax3) {
             if (!update) { row.BeginEdit(); update = true; }
             row[18] = data.Fax3;
           }
-          if ((string)row[19] != data.Url1) {
+          if (row[19] as string != data.Url1) {
             if (!update) { row.BeginEdit(); update = true; }
             row[19] = data.Url1;
           }
-          if ((string)row[20] != data.Url2) {
+          if (row[20] as string != data.Url2) {
             if (!update) { row.BeginEdit(); update = true; }
             row[20] = data.Url2;
           }
-          if ((string)row[21] != data.Mail1) {
+          if (row[21] as string != data.Mail1) {
             if (!update) { row.BeginEdit(); update = true; }
             row[21] = data.Mail1;
           }
-          if ((string)row[22] != data.Mail2) {
+          if (row[22] as string != data.Mail2) {
             if (!update) { row.BeginEdit(); update = true; }
             row[22] = data.Mail2;
           }
@@ -204,7 +204,7 @@ namespace LansaNo.TelneTo.Data.View {
             if (!update) { row.BeginEdit(); update = true; }
             row[23] = datetime;
           }
-          if ((string)row[24] != data.Memo) {
+          if (row[24] as string != data.Memo) {
             if (!update) { row.BeginEdit(); update = true; }
             row[24] = data.Memo;
           }

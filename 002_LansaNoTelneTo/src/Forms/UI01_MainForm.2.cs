@@ -100,6 +100,8 @@ namespace LansaNo.TelneTo.Forms
                         // Keeps the current column and moves only to the matched row, so the caret
                         // column does not jump.
                         Point start = listDataGridView.CurrentCellAddress;
+                        if (start.X < 0)
+                            start.X = listDataGridView.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index;
                         listDataGridView.CurrentCell = listDataGridView[start.X, row.Index];
                         listDataGridView.CurrentCell.Selected = true;
                         break;

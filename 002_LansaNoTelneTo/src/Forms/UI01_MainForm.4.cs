@@ -621,11 +621,11 @@ namespace LansaNo.TelneTo.Forms
                 {
                     return;
                 }
-                // With the threshold of 5 pixels, a move from (100, 50) to (110, 52) does not
-                // start a drag, because the check returns whenever either axis has moved less than
+                // With the threshold of 5 pixels, a move from (100, 50) to (110, 52) starts a
+                // drag, because the check returns only when both axes have moved less than
                 // the threshold.
                 int range = 5;
-                if (Math.Abs(e.X - this.mouseDownPoint.X) < range ||
+                if (Math.Abs(e.X - this.mouseDownPoint.X) < range &&
                     Math.Abs((e.Y - this.mouseDownPoint.Y)) < range)
                 {
                     return;

@@ -1074,6 +1074,7 @@ namespace LansaNo.TelneTo.Forms
                 {
                     this.searchKeywordToolStripTextBox.ForeColor = SystemColors.ControlText;
                     this.searchKeywordToolStripTextBox.Clear();
+                    this.searchKeywordToolStripTextBox.Tag = Boolean.FalseString;
                 }
             }
         }

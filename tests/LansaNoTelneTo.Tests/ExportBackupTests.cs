@@ -153,6 +153,40 @@ namespace LansaNo.TelneTo.Tests
         }
 
         [Fact]
+        public void MyListBackup_IsNotMadeBeforeAMyListIsChecked()
+        {
+            using (var harness = new ProgramHarness())
+            {
+                harness.OpenNewFolder("SN0001", "ボックス1");
+                BoxData box = DataManager.Instance.BoxTable.Current;
+                harness.StoreCard(box, "山田太郎", Color.Black, card => card.MyList.Add(new MyListData { Name = "取引先", BoxData = box }));
+
+                // UI11 ではマイリストにチェックを付けないまま OK を押す (押せなければ画面をキャンセルで閉じる)
+                harness.OnDialog = form =>
+                {
+                    if (form is UI63_SelectBackupTypePopup2)
+                    {
+                        Next(form, "myListRadioButton", "okButton");
+                    }
+                    else if (form is UI11_SelectBackupMyListPopup)
+                    {
+                        Button ok = Field<Button>(form, "okButton");
+                        if (ok.Enabled)
+                        {
+                            ok.PerformClick();
+                        }
+                        else
+                        {
+                            form.DialogResult = DialogResult.Cancel;
+                        }
+                    }
+                };
+                Assert.Equal(FunctionResult.Cancel, new FN15_SaveBackupDataFileFunction().Execute(harness.MainForm));
+                Assert.Empty(harness.Messages);
+            }
+        }
+
+        [Fact]
         public void BackupList_RenameToTakenNameIsRefused_DeleteRemovesTheBackup()
         {
             using (var harness = new ProgramHarness())

@@ -47,6 +47,7 @@ namespace LansaNo.TelneTo.Forms
             // Null until a row is checked; callers read it through SelectedMyList after the dialog
             // closes.
             selectedMyList = null;
+            this.okButton.Enabled = false;
         }
         #endregion
 

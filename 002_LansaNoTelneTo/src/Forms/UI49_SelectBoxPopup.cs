@@ -54,6 +54,7 @@ namespace LansaNo.TelneTo.Forms
             DataManager dataManager = DataManager.Instance;
             // Keeps the box list in step with data changes while the dialog is open.
             dataManager.DataChanged += new EventHandler(this.DataManager_DataChanged);
+            this.Disposed += (s, args) => dataManager.DataChanged -= new EventHandler(this.DataManager_DataChanged);
         }
 
         /// <summary>

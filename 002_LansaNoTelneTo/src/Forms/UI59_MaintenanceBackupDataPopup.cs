@@ -701,14 +701,16 @@ namespace LansaNo.TelneTo.Forms
                     }
 
                     // 空き容量が足りているかどうかをチェック
-                    DriveInfo drive = new DriveInfo(DataManager.Instance.FolderName[0].ToString());
+                    // A network share path has no drive, so its free space is not checked.
+                    char driveLetter = DataManager.Instance.FolderName[0];
+                    DriveInfo drive = (driveLetter != '\\') ? new DriveInfo(driveLetter.ToString()) : null;
 
                     // 足りない場合は仮ファイルを削除して、再度チェック
                     long newSpace = data.ByteSize;
                     // One extra 1 MB is added as headroom, so the import needs more than ByteSize
                     // + 1,048,576 bytes free on the drive.
                     newSpace += FileDivideSize;
-                    if (newSpace >= drive.AvailableFreeSpace)
+                    if (drive != null && newSpace >= drive.AvailableFreeSpace)
                     {
                         if (UI02_MessagePopup.ShowME36_DiskFullOnImportPcBackup2(this, DataManager.Instance.FolderName) == DialogResult.Yes)
                         {

@@ -333,15 +333,15 @@ namespace LansaNo.TelneTo.Function
                 }
 
                 // The free-space check uses the drive letter taken from the first character of the
-                // path.
-                DriveInfo drive = new DriveInfo(newFolderName[0].ToString());
+                // path. A network share path has no drive, so its free space is not checked.
+                DriveInfo drive = (newFolderName[0] != '\\') ? new DriveInfo(newFolderName[0].ToString()) : null;
 
                 DirectoryInfo dirInfo = new DirectoryInfo(DataManager.Instance.FolderName);
                 long directorySize = GetDirectorySize(dirInfo);
 
                 // ディスク容量よりも大きいかをチェック
                 directorySize += 1024 * 1024;   // わずかに余裕を持つ
-                if (directorySize >= drive.AvailableFreeSpace)
+                if (drive != null && directorySize >= drive.AvailableFreeSpace)
                 {
                     UI02_MessagePopup.ShowME32_DiskFullOnCopyNameCard(mainForm, newFolderName);
                     continue;

@@ -32,7 +32,7 @@ namespace LansaNo.TelneTo.Function.Common
                 // The pixels are copied into a new Bitmap before the stream closes. An Image
                 // created from a stream in GDI+ needs that stream to stay open for its whole
                 // lifetime.
-                using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
+                using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     using (Image imageTemp = Image.FromStream(fileStream))
                     {
@@ -168,7 +168,7 @@ namespace LansaNo.TelneTo.Function.Common
         /// <returns>グレイスケールに変換した画像データ（byte配列）</returns>
         public static byte[] Dib24ToGray(Image img, int width, int height)
         {
-            byte[] bmpBuf = new byte[width * height * 3];
+            byte[] bmpBuf = new byte[(width * 3 + (4 - width * 3 % 4) % 4) * height];
             byte[] imgBuf = new byte[width * height];
 
             Bitmap cBmp = new Bitmap(img);
@@ -179,7 +179,7 @@ namespace LansaNo.TelneTo.Function.Common
             cBmp.UnlockBits(bitmapData);
 
             // 各行を4バイト境界に揃えるためのパディング分
-            int kengenBuf = (4 - width % 4) % 4;
+            int kengenBuf = (4 - width * 3 % 4) % 4;
             int countDib = 0;
             int countImg = 0;
 

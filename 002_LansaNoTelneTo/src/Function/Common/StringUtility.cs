@@ -635,11 +635,17 @@ namespace LansaNo.TelneTo.Function.Common
                 return string.Empty;
             }
 
-            // This guard compares only the length. If offset + length is greater than str.Length,
-            // or if offset is negative, String.Substring throws ArgumentOutOfRangeException.
+            // This guard compares only the length. If offset is negative, String.Substring
+            // throws ArgumentOutOfRangeException.
             if (str.Length < length)
             {
                 return str;
+            }
+
+            // When offset + length runs past the end, the available tail is returned.
+            if (length > str.Length - offset)
+            {
+                return str.Substring(offset);
             }
 
             return str.Substring(offset, length);

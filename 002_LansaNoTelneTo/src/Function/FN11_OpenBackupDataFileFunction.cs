@@ -459,29 +459,39 @@ namespace LansaNo.TelneTo.Function
                             data.MemoNumber = -1;
                             data.FileName = null;
 
-                            function = new FN07_CheckValidNameCardFileFunction();
-                            // Cards that fail validation are skipped: nothing is stored, no image
-                            // is written, and cancellation is not checked for them.
-                            if (function.Execute(mainForm, data) == FunctionResult.Success)
+                            try
                             {
-                                function = new FN10_StoreNameCardFileFunction();
-                                function.Execute(mainForm, data);
-
-                                writer.WriteFrontImage(data, frontImage);
-                                if (backImage != null)
-                                    writer.WriteBackImage(data, backImage);
-
-                                // Cancellation is checked only after a card and its images are
-                                // written. The writer is flushed before returning, and the finally
-                                // closes the query.
-                                if (worker.CancellationPending)
+                                function = new FN07_CheckValidNameCardFileFunction();
+                                // Cards that fail validation are skipped: nothing is stored, no image
+                                // is written, and cancellation is not checked for them.
+                                if (function.Execute(mainForm, data) == FunctionResult.Success)
                                 {
-                                    e.Cancel = true;
-                                    e.Result = null;
+                                    function = new FN10_StoreNameCardFileFunction();
+                                    function.Execute(mainForm, data);
 
-                                    writer.Flush();
-                                    return;
+                                    writer.WriteFrontImage(data, frontImage);
+                                    if (backImage != null)
+                                        writer.WriteBackImage(data, backImage);
+
+                                    // Cancellation is checked only after a card and its images are
+                                    // written. The writer is flushed before returning, and the finally
+                                    // closes the query.
+                                    if (worker.CancellationPending)
+                                    {
+                                        e.Cancel = true;
+                                        e.Result = null;
+
+                                        writer.Flush();
+                                        return;
+                                    }
                                 }
+                            }
+                            finally
+                            {
+                                if (frontImage != null)
+                                    frontImage.Dispose();
+                                if (backImage != null)
+                                    backImage.Dispose();
                             }
                         }
                     }

@@ -282,6 +282,9 @@ namespace LansaNo.TelneTo.Function
                 catch (Exception ex)
                 {
                     Logger.Error("名刺データファイル読み込み失敗", ex);
+                    DisposeImages(frontImage, backImage);
+                    frontImage = null;
+                    backImage = null;
 
                     // This method runs on the worker thread, so the error dialog is shown on the
                     // UI thread through Invoke.
@@ -313,6 +316,7 @@ namespace LansaNo.TelneTo.Function
             if (function1.Execute(mainForm, nameCardData, false) != FunctionResultV1.Success)
             {
                 Logger.Debug("名刺データの正当性チェック結果＝NG");
+                DisposeImages(frontImage, backImage);
                 return FunctionResult.Fail;
             }
 
@@ -328,6 +332,7 @@ namespace LansaNo.TelneTo.Function
             if (function.Execute(mainForm, list, nameCardData.BoxData) != FunctionResult.Success)
             {
                 Logger.Debug("名刺データの上限チェック結果＝NG");
+                DisposeImages(frontImage, backImage);
                 return FunctionResult.Fail;
             }
 
@@ -348,8 +353,26 @@ namespace LansaNo.TelneTo.Function
                 }
                 writer.Flush();
             }
+            DisposeImages(frontImage, backImage);
 
             return FunctionResult.Success;
+        }
+
+        /// <summary>
+        /// 画像の破棄
+        /// </summary>
+        /// <param name="frontImage">表面画像</param>
+        /// <param name="backImage">裏面画像</param>
+        private static void DisposeImages(Image frontImage, Image backImage)
+        {
+            if (frontImage != null)
+            {
+                frontImage.Dispose();
+            }
+            if (backImage != null)
+            {
+                backImage.Dispose();
+            }
         }
 
         /// <summary>

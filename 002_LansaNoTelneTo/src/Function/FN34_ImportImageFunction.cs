@@ -363,6 +363,7 @@ namespace LansaNo.TelneTo.Function
             catch(Exception ex)
             {
                 Logger.Error("画像の読み込みに失敗。ファイル名=" + imageData.Ocr, ex);
+                if(image != null) image.Dispose();
                 return FunctionResult.Fail;
             }
 
@@ -400,6 +401,7 @@ namespace LansaNo.TelneTo.Function
             // remaining file counts as one cancel rather than stopping the loop.
             if(function1.Execute(mainForm, new object[] { nameCardList, nameCardData.BoxData }) != FunctionResult.Success)
             {
+                if(image != null) image.Dispose();
                 return FunctionResult.Cancel;
             }
 
@@ -437,6 +439,7 @@ namespace LansaNo.TelneTo.Function
 
                 writer.Flush();
             }
+            if(image != null) image.Dispose();
 
             // 様式情報を更新する
             if(isGrayImage)

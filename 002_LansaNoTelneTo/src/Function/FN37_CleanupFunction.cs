@@ -961,9 +961,8 @@ namespace LansaNo.TelneTo.Function
                 }
                 catch (Exception ex)
                 {
-                    // Only a "not a database" error counts as corruption. Other DB errors are
-                    // rethrown and end the whole search through the worker's error. An exception
-                    // that is not a DB exception leaves the result false without being logged.
+                    // Only a "not a database" error counts as corruption. All other errors are
+                    // rethrown and end the whole search through the worker's error.
                     if (DbExceptionUtility.IsDbException(ex))
                     {
                         DbErrorCode errorCode = DbExceptionUtility.GetDbErrorCode(ex);
@@ -977,6 +976,10 @@ namespace LansaNo.TelneTo.Function
                         {
                             throw;
                         }
+                    }
+                    else
+                    {
+                        throw;
                     }
                 }
             }

@@ -445,16 +445,24 @@ namespace LansaNo.TelneTo.Interchange.V1.Function
                 imageBackPicture = ImageConverterEx.ToImageFromPitrecRGB565(fn13.DecompressedData, 400, 240, 841038, 192000);
             }
 
-            //  Version2 相当の名刺ファイル形式で保存します
-            FN10_StoreNameCardFileFunction fn10 = new FN10_StoreNameCardFileFunction();
-            fn10.Execute(mainForm, nameCard);
-
-            // 名刺画像を書き出します
-            using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(null))
+            try
             {
-                writer.WriteFrontImage(nameCard, imageFrontPicture);
-                if (imageBackPicture != null) writer.WriteBackImage(nameCard, imageBackPicture);
-                writer.Flush();
+                //  Version2 相当の名刺ファイル形式で保存します
+                FN10_StoreNameCardFileFunction fn10 = new FN10_StoreNameCardFileFunction();
+                fn10.Execute(mainForm, nameCard);
+
+                // 名刺画像を書き出します
+                using (IO01_NameCardFileWriter writer = new IO01_NameCardFileWriter(null))
+                {
+                    writer.WriteFrontImage(nameCard, imageFrontPicture);
+                    if (imageBackPicture != null) writer.WriteBackImage(nameCard, imageBackPicture);
+                    writer.Flush();
+                }
+            }
+            finally
+            {
+                if (imageFrontPicture != null) imageFrontPicture.Dispose();
+                if (imageBackPicture != null) imageBackPicture.Dispose();
             }
         }
 

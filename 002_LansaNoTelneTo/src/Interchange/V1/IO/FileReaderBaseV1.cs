@@ -135,7 +135,7 @@ namespace LansaNo.TelneTo.Interchange.V1.IO
             string value = encoding.GetString(buf);
             // Fixed-width fields are NUL-padded. The text stops at the first NUL, and an all-NUL
             // field becomes empty.
-            int endIndex = value.IndexOf("\0");
+            int endIndex = value.IndexOf('\0');
             if (endIndex >= 0)
             {
                 value = value.Remove(endIndex);

@@ -97,7 +97,7 @@ namespace LansaNo.TelneTo.Interchange.V1.IO
         {
             // Decoded fields are NUL-padded and are cut at the first NUL.
             string value = encoding.GetString(bytes);
-            int endIndex = value.IndexOf("\0");
+            int endIndex = value.IndexOf('\0');
             if (endIndex >= 0)
             {
                 value = value.Remove(endIndex);

@@ -245,7 +245,7 @@ namespace LansaNo.TelneTo.Interchange.V1.IO.Converter
             // 文字列Shift_JISのEncodingを使用して文字列を取得する。
             // バッファ不足の場合は、足りないバイト数分を\0で補完している。
             // よって、'\0'で文字列を分割すると、最初に入っていた文字列が取得できる。
-            int removeIndex = str.IndexOf("\0");
+            int removeIndex = str.IndexOf('\0');
             // Only text before the first NUL is kept; a field with no NUL yields all of its bytes
             // decoded.
             if (removeIndex >= 0)

@@ -77,9 +77,9 @@ SELECT
 FROM
   Backup_main
 ORDER BY
-  Backup_main.ROWID;
+  Backup_main.ROWID
 LIMIT
-  1
+  1;
 ";
             SqlExecutor executor = new SqlExecutor(sql, this.connection);
             // ROWID is the only source of BackupId; Update and DeleteByBackupId match rows by this

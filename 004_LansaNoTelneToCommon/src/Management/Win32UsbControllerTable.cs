@@ -50,7 +50,7 @@ namespace LansaNo.TelneTo.Common.Management
 			string pnpEntityDeviceId)
 		{
 			// SQL作成
-			string sql = "ASSOCIATORS OF {Win32_PnPEntity='" + pnpEntityDeviceId + "'} " +
+			string sql = "ASSOCIATORS OF {Win32_PnPEntity='" + pnpEntityDeviceId.Replace("\\", "\\\\") + "'} " +
 						 "WHERE ResultClass=Win32_USBController";
 
 			List<Win32UsbControllerData> dataList = this.ExecuteQuery<Win32UsbControllerData>(sql);

@@ -409,16 +409,14 @@ namespace LansaNo.TelneTo.Data
             List<BookmarkData> bookmarkList = this.bookmarkTable.List;
             List<MyListData> myList = this.myListTable.List;
 
-            //RS5000-X #337 | 2変数の同時代入は避ける
             List<BookmarkData> bookmarks;
             List<MyListData> mylists;
-            //RS5000-X #337 | ↑
 
-            //RS5000-X #337 | 名刺データのリストから名刺データを扱って、名刺データに紐付いているブックマーク・マイリストを取り
-            //RS5000-X #337 | ブックマーク・マイリストのリスト上にあるブックマーク・マイリストと差し替える。
+            //名刺データのリストから名刺データを扱って、名刺データに紐付いているブックマーク・マイリストを取り
+            //ブックマーク・マイリストのリスト上にあるブックマーク・マイリストと差し替える。
             foreach (NameCardData nameCard in nameCardList) {
 
-                //RS5000-X #337 | NameCardのbookmarksの中身とマスタとして保持しているBookmarkTableのList(bookmarkList)をサーチ、マッチする参照を取得して差し替え
+                //NameCardのbookmarksの中身とマスタとして保持しているBookmarkTableのList(bookmarkList)をサーチ、マッチする参照を取得して差し替え
 
                 bookmarks = nameCard.Bookmark;
                 mylists = nameCard.MyList;
@@ -471,12 +469,10 @@ namespace LansaNo.TelneTo.Data
         /// <returns>編集されている場合はtrue, 編集されていない場合はfalse</returns>
         public bool IsEdited()
         {
-            //RS5000-X #337 | ↓ 3変数同時代入は避ける（ソースの見通し改善）
             DataManager oldData = backupData;
             // IsEdited needs Backup to have run first; with no backup, oldData is null and this
             // throws.
             DataManager newData = this;
-            //RS5000-X #337 | ↑
 
             List<NameCardData> oldCards = oldData.nameCardTable.List;
             List<BookmarkData> oldBookmarks = oldData.bookmarkTable.List;

@@ -233,13 +233,11 @@ namespace LansaNo.TelneTo.IO
                 return null;
             }
 
-            //RS5000-X #337 | 2変数の同時代入は避ける
             data.MyList = nameCardsDB1.MyListDBTable.GetListByCardId(data.MemoNumber);
             data.Bookmark = nameCardsDB1.BookmarkDBTable.GetListByCardId(data.MemoNumber);
 
             // まとめて復号化設定があれば復号化
             data = this.DecryptNameCardData(data);
-            //RS5000-X #337 | ↑
 
             data.BoxData = boxData;
             data.FileName = fileName;
@@ -275,13 +273,11 @@ namespace LansaNo.TelneTo.IO
                 return null;
             }
 
-            //RS5000-X #337 | 2変数の同時代入は避ける
             data.MyList = nameCardsDB1.MyListDBTable.GetListByCardId(data.MemoNumber);
             data.Bookmark = nameCardsDB1.BookmarkDBTable.GetListByCardId(data.MemoNumber);
 
             // まとめて復号化設定があれば復号化
             data = this.DecryptNameCardData(data);
-            //RS5000-X #337 | ↑
 
             data.BoxData = boxData;
             data.FileName = fileName;

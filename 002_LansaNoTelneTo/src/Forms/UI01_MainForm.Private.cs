@@ -43,7 +43,6 @@ namespace LansaNo.TelneTo.Forms
             {
                 firstDisplayedRow = this.personalDataGridView.FirstDisplayedScrollingRowIndex;
             }
-            Boolean isFocused = this.personalDataGridView.CurrentCell == null ? false : this.personalDataGridView.CurrentCell.Selected;
 
             List<Int32> selected = new List<Int32>();
             // Only row indexes are kept, so the selection is reapplied by position; if the new

@@ -78,8 +78,6 @@ namespace LansaNo.TelneTo.Forms
 			// A non-empty folder name is taken to mean that name card data is loaded. Sorting and
 			// the unfreeze commands depend on it.
 			bool hasNameCard = !string.IsNullOrEmpty(dataManager.FolderName);
-			bool isCellSelected = SelectedCellExists;
-			bool hasCurrentCell = listDataGridView.CurrentCell != null;
 			// A row can be frozen only when the selection starts below the first row, since
 			// freezing is done on the row above the selection.
 			bool canFrozenRow = SelectionTopIndex > 0;

@@ -16,9 +16,6 @@ namespace LansaNo.TelneTo.Forms
         /// <returns>DialogResult OK/Cancel</returns>
         public static DialogResult ShowDialog(IWin32Window owner, out string folderName, SaveFolderKind saveFolderKind)
         {
-            // DataManager.Instance is read here but hmData is not used again in this method.
-            DataManager hmData = DataManager.Instance;
-
             UI01_MainForm mainForm = owner as UI01_MainForm;
             folderName = string.Empty;
             FolderBrowserDialog funcFolder;

@@ -1317,7 +1317,6 @@ namespace LansaNo.TelneTo.Forms
 			// Replaces the current card by writing a new card file and marking the old record
 			// deleted; returns false if any step throws.
 			DataManager manager = DataManager.Instance;
-			string folderName = manager.FolderName;
 			NameCardData currentNameCardData = this.Current;
 
 			// Events are held back while records change; ResumeEvent in finally always pairs with

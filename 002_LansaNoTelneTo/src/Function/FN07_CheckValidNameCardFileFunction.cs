@@ -43,8 +43,6 @@ namespace LansaNo.TelneTo.Function
 				throw new ArgumentException();
 			}
 
-			DataManager dataManager = DataManager.Instance;
-
             // Every field read below is dereferenced without a null check, so each string and list
             // on the card, plus BoxData, has to be non-null already or the check throws instead of
             // returning Fail.

@@ -41,7 +41,6 @@ namespace LansaNo.TelneTo.Function
             // 名刺共有メモリの取得
             DataManager dataManager = DataManager.Instance;
             String folderName = dataManager.FolderName;
-            String fileName = String.Empty;
 
             // 引数チェック
             if (args.Length != 1 || !(args[0] is BackupMainData))

@@ -604,7 +604,6 @@ namespace LansaNo.TelneTo.Function
         /// <returns>変換されたブックマーク。変換に失敗した場合はnull。</returns>
         private object ConvertBookmarkData(object data, List<BookmarkData> usingList)
         {
-            DataManager table = DataManager.Instance;
             List<BookmarkData> resultList = new List<BookmarkData>();
 
             string text = data.ToString();

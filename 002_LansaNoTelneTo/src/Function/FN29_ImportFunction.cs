@@ -681,8 +681,6 @@ namespace LansaNo.TelneTo.Function
             string dirName = Path.GetDirectoryName(fullPath);
             // 画像ファイルのフォルダ名を抜出
             string imageDir = Path.GetDirectoryName(imageName);
-            // 画像ファイル名を抜出
-            string imageFile = Path.GetFileName(imageName);
             // バックアップファイル名を抜出
             string backupName = Path.GetFileNameWithoutExtension(fullPath);
 

@@ -61,9 +61,6 @@ namespace LansaNo.TelneTo.Function
             string folderName = dataManager.FolderName;
 
             //名刺編集前状態の保存
-            List<NameCardData> oldNameCardList = dataManager.NameCardTable.UsingList;
-            List<BookmarkData> oldBookmarkList = dataManager.BookmarkTable.UsingList;
-            List<MyListData> oldMyListList = dataManager.MyListTable.UsingList;
             // Copies of the current rows are taken only for their counts; everything appended
             // after these counts is what this import added.
             List<NameCardData> newNameCardList = new List<NameCardData>();
@@ -410,7 +407,6 @@ namespace LansaNo.TelneTo.Function
             UI01_MainForm mainForm = args[0] as UI01_MainForm;
             string folderName = args[1] as string;
             SerialPasswordData serialPasswordData = args[2] as SerialPasswordData;
-            DataManager dataManager = DataManager.Instance;
             //ここで名刺を読み込む
             string pathname = "*_" + serialPasswordData.SerialNumber + ".nc";
             string[] files =

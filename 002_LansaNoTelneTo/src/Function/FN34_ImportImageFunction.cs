@@ -42,9 +42,6 @@ namespace LansaNo.TelneTo.Function
         {
             DataManager dataManager = DataManager.Instance;
 
-            // memo: フィルター変更時以外でFolderNameが変わらないはずだから、ここで取る
-            string folderName = dataManager.FolderName;
-
             System.Diagnostics.Debug.Assert(dataManager.NameCardTable.UsingList != null);
             System.Diagnostics.Debug.Assert(dataManager.BookmarkTable.UsingList != null);
             System.Diagnostics.Debug.Assert(dataManager.MyListTable.UsingList != null);

@@ -40,7 +40,6 @@ namespace LansaNo.TelneTo.Interchange.V1.Function
             if (args.Length != 2 || !(args[0] is NameCardData) || !(args[1] is Boolean))
                 throw new ArgumentException();
 
-            DataManager dataManager = DataManager.Instance;
             NameCardData nameCardData = args[0] as NameCardData;
             Boolean isBackupFile = (Boolean)args[1];
 

@@ -382,7 +382,7 @@ namespace LansaNo.TelneTo.Data
                 num--; //A→0
                 word = (char)(0x41 + (num % base26));
                 alpha.Insert(0, word);
-                num = (int)(num / base26);
+                num = num / base26;
             }
 
             return alpha.ToString();

@@ -284,7 +284,7 @@ namespace LansaNo.TelneTo.Function
                     // 　（処理済み時間／処理済みファイル数）ｘ残りファイル数／１０００
                     TimeSpan span = DateTime.Now - startTime;
                     double restFileCount = fileCount - i;
-                    double milliSecondsPerFile = (double)span.TotalMilliseconds / (double)i;
+                    double milliSecondsPerFile = span.TotalMilliseconds / i;
                     // The estimate is the average time per finished file multiplied by the files
                     // left. For example, 20 s spent on 4 files with 6 left gives 5000 ms × 6 /
                     // 1000 = 30 s.

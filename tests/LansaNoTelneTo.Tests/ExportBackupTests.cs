@@ -170,15 +170,7 @@ namespace LansaNo.TelneTo.Tests
                     }
                     else if (form is UI11_SelectBackupMyListPopup)
                     {
-                        Button ok = Field<Button>(form, "okButton");
-                        if (ok.Enabled)
-                        {
-                            ok.PerformClick();
-                        }
-                        else
-                        {
-                            form.DialogResult = DialogResult.Cancel;
-                        }
+                        Press(form, "okButton");
                     }
                 };
                 Assert.Equal(FunctionResult.Cancel, new FN15_SaveBackupDataFileFunction().Execute(harness.MainForm));
@@ -400,6 +392,12 @@ namespace LansaNo.TelneTo.Tests
         private static void Next(Form form, string radioButton, string button)
         {
             Field<RadioButton>(form, radioButton).Checked = true;
+            Press(form, button);
+        }
+
+        /// <summary>ボタンを押す (押せなければ画面をキャンセルで閉じる)</summary>
+        private static void Press(Form form, string button)
+        {
             Button next = Field<Button>(form, button);
             if (next.Enabled)
             {
@@ -417,15 +415,7 @@ namespace LansaNo.TelneTo.Tests
             DataGridView grid = Field<DataGridView>(form, "dataGridView");
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((BoxData)r.DataBoundItem).Name == boxName);
             row.Cells[0].Value = true;
-            Button ok = Field<Button>(form, "okButton");
-            if (ok.Enabled)
-            {
-                ok.PerformClick();
-            }
-            else
-            {
-                form.DialogResult = DialogResult.Cancel;
-            }
+            Press(form, "okButton");
         }
 
         private static T Field<T>(Form form, string name)

@@ -632,30 +632,39 @@ namespace LansaNo.TelneTo.Function
                             data.BackImageMark = 0;
                         }
 
-                        // 名刺情報ファイルの検証
-                        if (new FN07_CheckValidNameCardFileFunction().Execute(mainForm, data) != FunctionResult.Fail)
+                        try
                         {
-                            // データ書込み
-                            new FN10_StoreNameCardFileFunction().Execute(mainForm, data);
-                            fileWriter.WriteFrontImage(data, frontImage);
+                            // 名刺情報ファイルの検証
+                            if (new FN07_CheckValidNameCardFileFunction().Execute(mainForm, data) != FunctionResult.Fail)
+                            {
+                                // データ書込み
+                                new FN10_StoreNameCardFileFunction().Execute(mainForm, data);
+                                fileWriter.WriteFrontImage(data, frontImage);
+                                if (backImage != null)
+                                {
+                                    fileWriter.WriteBackImage(data, backImage);
+                                }
+
+                                count++;
+                                // 進捗報告
+                                FormUtility.ReportProgress(worker, count, numberOfTargets, startTime);
+
+                                // Cancellation is checked only after a card has been written, and the
+                                // writer is flushed before returning so the cards already stored are
+                                // kept.
+                                if (worker.CancellationPending)
+                                {
+                                    e.Cancel = true;
+                                    fileWriter.Flush();
+                                    return;
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            frontImage.Dispose();
                             if (backImage != null)
-                            {
-                                fileWriter.WriteBackImage(data, backImage);
-                            }
-
-                            count++;
-                            // 進捗報告
-                            FormUtility.ReportProgress(worker, count, numberOfTargets, startTime);
-
-                            // Cancellation is checked only after a card has been written, and the
-                            // writer is flushed before returning so the cards already stored are
-                            // kept.
-                            if (worker.CancellationPending)
-                            {
-                                e.Cancel = true;
-                                fileWriter.Flush();
-                                return;
-                            }
+                                backImage.Dispose();
                         }
                     }
                 }
